@@ -1,0 +1,15 @@
+using PELDEBEX.ServerCluster.Client;
+using PELDEBEX.ServerCluster.Module;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.Client.Access.Proxy
+{
+    public class SavedSearchDBImpl : EntityDBImpl<ISavedSearchDB, SavedSearch, SavedSearchListView>, ISavedSearchDB
+    {
+        public SavedSearchDBImpl(string baseUri) : base(baseUri)
+        {
+        }
+
+        protected override string DefaultSortField => SavedSearchFields.NAME;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Threading;
+using PELDEBEX.ServerCluster.Client;
+using PELDEBEX.Utils.Common;
+
+namespace PELDEBEX.Client.Access.Proxy
+{
+    public interface ITaskReportDB : IAsyncDB
+    {
+        CustomReport CreateReport(IProgress<AsyncRequestProgress> progress = null, CancellationToken token = default);
+    }
+}

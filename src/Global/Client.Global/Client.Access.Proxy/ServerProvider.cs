@@ -1,0 +1,51 @@
+using System;
+using PELDEBEX.Client.Global;
+using PELDEBEX.ServerCluster.Client;
+using PELDEBEX.ServerCluster.Common;
+using Version = PELDEBEX.NETFramework.Version;
+using PELDEBEX.Utils.Mail;
+using PELDEBEX.Utils.Mail.Client.Interface;
+
+namespace PELDEBEX.Client.Access.Proxy
+{
+    public class ServerProvider
+    {
+        public static readonly string ExpiredLicence = "Your VelsaTor CRM License Key has expired. Please contact your implementation provider to renew your License Key";
+
+        private static readonly object padLock = new object();
+
+        private static IServerImpl server;
+
+        public static IServerImpl Instance
+        {
+            get
+            {
+                lock (padLock)
+                {
+                    if (server == null)
+                    {
+                        server = new RemoteServerProvider();
+                    }
+
+                    return server;
+                }
+            }
+        }
+
+        public static IClientImpl Server
+        {
+            get
+            {
+                return Instance.Server;
+            }
+        }
+
+        public static string WorkingUrl
+        {
+            get
+            {
+                return server == null ? null : PELDEBEX.Client.Global.Global.CurrentConnection.ConnectionUrl;
+            }
+        }
+    }
+}

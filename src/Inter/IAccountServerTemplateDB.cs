@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using PELDEBEX.ServerCluster.Module;
+
+namespace PELDEBEX.Client.Access.Proxy;
+
+public interface IAccountServerTemplateDB
+{
+	IList<EmailAccountTemplate> LoadAll();
+}

@@ -1,0 +1,16 @@
+using System;
+using PELDEBEX.Library.Version;
+using PELDEBEX.ServerCluster.Common;
+
+namespace PELDEBEX.Client.Access.Proxy;
+
+public interface IAutoUpdateDB
+{
+	VersionInfo CheckVersionInfo(VersionInfo current);
+
+	string DownloadPackage(string package);
+
+	event EventHandler<FileTransferEventArgs> OnProgress;
+
+	byte[] DownloadTest(int size);
+}

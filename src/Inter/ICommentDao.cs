@@ -1,0 +1,10 @@
+using System;
+
+namespace PELDEBEX.Client.Access.Proxy;
+
+public interface ICommentDao
+{
+	void SaveOrUpdate(Guid id, string filePath);
+
+	string GetPath(Guid id);
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using PELDEBEX.ServerCluster.Module;
+using PELDEBEX.Utils.Mail;
+
+namespace PELDEBEX.Client.Access.Proxy;
+
+public interface IEmailAccountDB
+{
+	EmailAccount FindByEmailAddress(string emailAddress);
+
+	IList<ImapMailFolder> LoadAllImapMailFolders(EmailAccount emailAccount);
+
+	TestResult TestIncoming(EmailAccount emailAccount, ImapFolder emailIMAPImapFolder);
+
+	TestResult TestOutgoing(EmailAccount emailAccount);
+}

@@ -1,0 +1,24 @@
+using PELDEBEX.ServerCluster.Client;
+using PELDEBEX.ServerCluster.Object;
+using PELDEBEX.ServerCluster.Property;
+
+namespace PELDEBEX.Client.Access.Proxy;
+
+public class PostAddressDBImpl : IPostAddressDB
+{
+    private readonly PELDEBEX.ServerCluster.Client.IPostAddressDB Proxy;
+
+    public PostAddressDBImpl(string baseUrl)
+    {
+        Proxy = (PELDEBEX.ServerCluster.Client.IPostAddressDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IPostAddressDB), baseUrl + WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12864));
+    }
+
+    #region IPostAdressDB Members
+
+    public IList<PostAddress> ReadAll(Entity entity)
+    {
+        return Proxy.ReadAll(entity);
+    }
+
+    #endregion IPostAdressDB Members
+}

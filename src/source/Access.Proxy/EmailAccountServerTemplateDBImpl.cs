@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using PELDEBEX.ServerCluster.Client;
+using PELDEBEX.ServerCluster.Module;
+using PELDEBEX.ServerCluster.Object;
+namespace PELDEBEX.Client.Access.Proxy
+{
+    public class EmailAccountServerTemplateDBImpl : IEmailAccountServerTemplateDB
+    {
+        #region Fields
+        private readonly IEmailAccountTemplateDB _emailAccountTemplateDB;
+        #endregion
+        #region IEmailAccountServerTemplateDB Members
+        public EmailAccountServerTemplateDBImpl(string baseUrl)
+        {
+            String rUri = baseUrl + "/EmailAccountTemplateDB.rem";
+            _emailAccountTemplateDB = (IEmailAccountTemplateDB)Activator.GetObject(typeof(IEmailAccountServerTemplateDB), rUri);
+        }
+        public IList<EmailAccountTemplate> LoadAll()
+        {
+            return _emailAccountTemplateDB.LoadAll();
+        }
+        public UpdateBag<EmailAccountTemplate> Update(UpdateBag<EmailAccountTemplate> emailAccountTemplates)
+        {
+            return _emailAccountTemplateDB.Update(emailAccountTemplates);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using PELDEBEX.ServerCluster.Client;
+using PELDEBEX.ServerCluster.Module;
+using PELDEBEX.Utils.Common;
+
+namespace PELDEBEX.Client.Access.Proxy
+{
+    public class AccountServerTemplateDBImpl : IAccountServerTemplateDB
+    {
+        private readonly IEmailAccountTemplateDB _accountTemplateDB;
+
+        public AccountServerTemplateDBImpl(string baseUrl)
+        {
+            var path = baseUrl + @"proxy/tcp/accountServerTemplate.rem";
+            _accountTemplateDB = (IEmailAccountTemplateDB)Activator.GetObject(typeof(IEmailAccountTemplateDB), path);
+        }
+
+        public IList<EmailAccountTemplate> LoadAll()
+        {
+            return _accountTemplateDB.LoadAll();
+        }
+    }
+}

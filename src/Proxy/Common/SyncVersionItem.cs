@@ -45,7 +45,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
 		public override string ToString()
 		{
-			return string.Format("{0}; Current Version Item id: {1}{2}",				m_DocumentItemId,				m_CurrentVersionItemId,				Environment.NewLine);
+			return string.Format("{0},{1}{2}",				m_DocumentItemId,				m_CurrentVersionItemId,				Environment.NewLine);
 		}
 
 		public override bool Equals(object obj)

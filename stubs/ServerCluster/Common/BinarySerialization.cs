@@ -1,0 +1,17 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+namespace PELDEBEX.ServerCluster.Common
+{
+    /// <summary>A result that can be sent as a file (a large query result) and counts its items.</summary>
+    public interface IBinaryObjectCount
+    {
+        int Count { get; }
+    }
+
+    /// <summary>A result row that writes itself to the large-query file in its own way.</summary>
+    public interface ICustomBinarySerializable
+    {
+        void Serialize(System.IO.BinaryWriter writer);
+
+        void Deserialize(System.IO.BinaryReader reader);
+    }
+}

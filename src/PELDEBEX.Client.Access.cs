@@ -227,8 +227,8 @@ namespace PELDEBEX.Client.Access.Proxy
             _clientEvent.RaiseConnectionStatus(nameof(Channel), new ConnectionStatusEventArgs(Types.ConnectionStatus.Connected));
 
             // 启动服务器发来的消息的客户端监视器
-            ClientMessageMonitor monitor = new ClientMessageMonitor(url);
-            monitor.Run();
+            Licensing.LicenseMonitor monitor = new Licensing.LicenseMonitor(url);
+            monitor.Start();
 
             Logger.LogInformation(@"Login successful.");
         }

@@ -22,7 +22,7 @@ namespace PELDEBEX.Client.Access.Proxy
             Proxy.Cancel();
         }
 
-        public (long lastRequestId, IList<AsyncRequestProgress> progressList) GetProgressList(long startId)
+        public (long LastId, IList<AsyncRequestProgress> ItemList) GetProgressList(long startId)
         {
             return Proxy.GetProgressList(startId);
         }

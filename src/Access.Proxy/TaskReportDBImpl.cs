@@ -9,13 +9,13 @@ namespace PELDEBEX.Client.Access.Proxy
     public class TaskReportDBImpl : ITaskReportDB, IAsyncDB
     {
         private readonly IAsyncUtils _asyncUtils;
-        private readonly ITaskReportDB _proxy;
+        private readonly ServerCluster.Client.ITaskReportDB _proxy;
         private readonly LargeQueryTransferImpl _largeQueryTransferImpl;
         public TaskReportDBImpl(string baseUrl)
         {
             _asyncUtils = new AsyncUtils(this);
             string url = baseUrl + Constants.TASK_REPORT_FACADE_URI;
-            _proxy = (ITaskReportDB)Activator.GetObject(typeof(ITaskReportDB), url);
+            _proxy = (ServerCluster.Client.ITaskReportDB)Activator.GetObject(typeof(ServerCluster.Client.ITaskReportDB), url);
             _largeQueryTransferImpl = new LargeQueryTransferImpl(baseUrl);
         }
 

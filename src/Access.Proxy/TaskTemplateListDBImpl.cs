@@ -12,7 +12,7 @@ namespace PELDEBEX.Client.Access.Proxy
     // Data proxy which facades the BusinessLogic objects and provides data from
     // the repository by calling the BusinessLogic
     // </summary>	
-    public class TaskTemplateListDBImpl : ObjectDBImpl<ITaskTemplateListDB, TaskTemplateList>, ITaskTemplateListDB
+    public class TaskTemplateListDBImpl : ObjectDBImpl<ServerCluster.Client.ITaskTemplateListDB, TaskTemplateList>, ITaskTemplateListDB
     {
         public event EventHandler<FileTransferEventArgs> OnProgress;
 

@@ -3,7 +3,7 @@ using PELDEBEX.ServerCluster.Module;
 
 namespace PELDEBEX.Client.Access.Proxy
 {
-    public class TicketDBImpl : EntityDBImpl<ITicketDB, Ticket, TicketListView>, ITicketDB
+    public class TicketDBImpl : EntityDBImpl<ServerCluster.Client.ITicketDB, Ticket, TicketListView>, ITicketDB
     {
         protected override string DefaultSortField => "OpeningDate";
 

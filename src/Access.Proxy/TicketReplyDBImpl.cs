@@ -6,7 +6,7 @@ using PELDEBEX.ServerCluster.Object;
 
 namespace PELDEBEX.Client.Access.Proxy
 {
-    public class TicketReplyDBImpl : ObjectDBImpl<ITicketReplyDB, TicketReply>, ITicketReplyDB
+    public class TicketReplyDBImpl : ObjectDBImpl<ServerCluster.Client.ITicketReplyDB, TicketReply>, ITicketReplyDB
     {
         private readonly IContactDB _contactDB;
 

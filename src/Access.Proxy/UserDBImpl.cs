@@ -7,11 +7,11 @@ namespace PELDEBEX.Client.Access.Proxy
 {
     public class UserDBImpl : IUserDB
     {
-        private readonly IUserDB _proxy;
+        private readonly ServerCluster.Client.IUserDB _proxy;
 
         public UserDBImpl(string baseUrl)
         {
-            _proxy = (IUserDB)Activator.GetObject(typeof(IUserDB), baseUrl + Constants.USER_FACADE_URI);
+            _proxy = (ServerCluster.Client.IUserDB)Activator.GetObject(typeof(ServerCluster.Client.IUserDB), baseUrl + Constants.USER_FACADE_URI);
         }
 
 

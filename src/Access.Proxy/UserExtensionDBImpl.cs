@@ -7,11 +7,11 @@ namespace PELDEBEX.Client.Access.Proxy
 {
     public class UserExtensionDBImpl : IUserExtensionDB
     {
-        private readonly IUserExtensionDB _proxy;
+        private readonly ServerCluster.Client.IUserExtensionDB _proxy;
 
         public UserExtensionDBImpl(string baseUrl)
         {
-            _proxy = (IUserExtensionDB)Activator.GetObject(typeof(IUserExtensionDB), baseUrl + Constants.USER_EXTENSION_FACADE_URI);
+            _proxy = (ServerCluster.Client.IUserExtensionDB)Activator.GetObject(typeof(ServerCluster.Client.IUserExtensionDB), baseUrl + Constants.USER_EXTENSION_FACADE_URI);
         }
 
 

@@ -9,7 +9,7 @@ namespace PELDEBEX.Client.Access.Proxy
     // Data proxy which facades the BusinessLogic objects and provides data from
     // the repository by calling the BusinessLogic
     // </summary>	
-    public class UserGroupDBImpl : ObjectDBImpl<IUserGroupDB, UserGroup>, IUserGroupDB
+    public class UserGroupDBImpl : ObjectDBImpl<ServerCluster.Client.IUserGroupDB, UserGroup>, IUserGroupDB
     {
         public UserGroupDBImpl(string baseUrl) : base(baseUrl)
         {

@@ -11,11 +11,11 @@ namespace PELDEBEX.Client.Access.Proxy
     // </summary>	
     public class UserSettingDBImpl : IUserSettingDB
     {
-        private readonly IUserSettingDB _proxy;
+        private readonly ServerCluster.Client.IUserSettingDB _proxy;
 
         public UserSettingDBImpl(string baseUrl)
         {
-            _proxy = (IUserSettingDB)Activator.GetObject(typeof(IUserSettingDB), baseUrl + Constants.USER_SETTING_FACADE_URI);
+            _proxy = (ServerCluster.Client.IUserSettingDB)Activator.GetObject(typeof(ServerCluster.Client.IUserSettingDB), baseUrl + Constants.USER_SETTING_FACADE_URI);
         }
 
         public Guid SaveOrUpdate(UserSetting userSetting)

@@ -1,5 +1,4 @@
 using System;
-using PELDEBEX.Library.Version;
 using PELDEBEX.ServerCluster.Common;
 
 namespace PELDEBEX.Client.Access.Proxy;

@@ -1,4 +1,3 @@
-using Evbero.Utils.IO;
 using System;
 using System.Threading;
 using PELDEBEX.ServerCluster.Client;

@@ -4,7 +4,6 @@ using PELDEBEX.ServerCluster.Client;
 using PELDEBEX.ServerCluster.Document;
 using PELDEBEX.Utils.Common;
 using System.Threading;
-using Evbero.Utils.IO;
 
 namespace PELDEBEX.Client.Access.Proxy
 {

@@ -34,7 +34,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="baseUrl">Base url</param>
         public OpportunityStageDBImpl(string baseUrl)
         {
-            var url = string.Format("{0}{1}", baseUrl, ServerCluster.Client.IOpportunityStageDB.URI);
+            var url = string.Format("{0}{1}", baseUrl, "/OpportunityStageDB.rem");
             this.proxy = (ServerCluster.Client.IOpportunityStageDB)Activator.GetObject(typeof(ServerCluster.Client.IOpportunityStageDB), url);
             this.largeQueryTransfer = new LargeQueryTransferImpl(baseUrl);
         }

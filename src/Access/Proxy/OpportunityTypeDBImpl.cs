@@ -34,7 +34,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="baseUrl">Base url</param>
         public OpportunityTypeDBImpl(string baseUrl)
         {
-            var url = string.Format("{0}{1}", baseUrl, ServerCluster.Client.IOpportunityTypeDB.URI);
+            var url = string.Format("{0}{1}", baseUrl, "/OpportunityTypeDB.rem");
             this.proxy = (ServerCluster.Client.IOpportunityTypeDB)Activator.GetObject(typeof(ServerCluster.Client.IOpportunityTypeDB), url);
 
             this.largeQueryTransfer = new LargeQueryTransferImpl(baseUrl);

@@ -16,13 +16,13 @@ namespace PELDEBEX.Client.Access.Proxy
         private readonly IBinaryFileTransfer _binaryFileTransfer;
         private readonly ServerCluster.Client.IDocumentDB _documentDB;
         private readonly ISyncVersionDao _syncVersionDao;
-        private readonly IVersionDB _versionDB;
+        private readonly ServerCluster.Client.IVersionDB _versionDB;
         #endregion
         #region IDocumentDB Members
         public DocumentItemDBImpl(string baseUrl)
         {
             _documentDB = (ServerCluster.Client.IDocumentDB)Activator.GetObject(typeof(ServerCluster.Client.IDocumentDB), baseUrl + "/DocumentDB.rem");
-            _versionDB = (IVersionDB)Activator.GetObject(typeof(IVersionDB), baseUrl + "/VersionDB.rem");
+            _versionDB = (ServerCluster.Client.IVersionDB)Activator.GetObject(typeof(ServerCluster.Client.IVersionDB), baseUrl + "/VersionDB.rem");
             _binaryFileTransfer = new BinaryFileTransferImpl(baseUrl);
             _binaryFileTransfer.FileTransferStatus += BinaryFileTransferOnFileTransferStatus;
             string path = $"{Global.Global.DataPath}{Path.DirectorySeparatorChar}{CommonUtilsConstant.DB_VERSION_FILENAME}";

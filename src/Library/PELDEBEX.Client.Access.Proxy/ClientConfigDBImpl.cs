@@ -2,7 +2,6 @@ using System;
 using PELDEBEX.ServerCluster.Client;
 using PELDEBEX.ServerCluster.Entity;
 using PELDEBEX.ServerCluster.Property;
-using PELDEBEX.ServerCluster.Client.Field;
 
 namespace PELDEBEX.Client.Access.Proxy
 {

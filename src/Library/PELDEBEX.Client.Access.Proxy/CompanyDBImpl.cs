@@ -4,7 +4,6 @@ using PELDEBEX.ServerCluster.Entity;
 using PELDEBEX.ServerCluster.Object;
 using System.Collections.Generic;
 using PELDEBEX.ServerCluster.Module;
-using PELDEBEX.Utils.MetaData;
 using PELDEBEX.ServerCluster.CustomException;
 using PELDEBEX.ServerCluster.Property;
 using PELDEBEX.Client.Global;

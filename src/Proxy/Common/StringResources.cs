@@ -10,8 +10,24 @@ namespace PELDEBEX.Client.Access.Proxy
         private static readonly IDictionary<int, string> Strings = new Dictionary<int, string>
         {
             { 10296, "yyyy-MM-dd HH:mm:ss.fff" },
+            { 10320, "ModifiedOn" },
+            { 13352, "/ScanDB.rem" },
+            { 13378, "/SearchService.rem" },
+            { 13416, "/ServerSettingDB.rem" },
+            { 13460, "/SMSDetailDB.rem" },
+            { 13496, "SMSMainId" },
+            { 13518, "SerialNumber" },
+            { 13534, "ModifiedOn" },
+            { 13568, "IsRead" },
+            { 13584, "False" },
             { 13598, "{0}{1}" },
             { 13614, "{0}," },
+            { 13628, "DueDate" },
+            { 13650, "DueDate" },
+            { 13668, "PercentComplete" },
+            { 13702, "100" },
+            { 13712, "/TaskMetaDB.rem" },
+            { 13746, "/TaskPriorityDB.rem" },
         };
 
         public static string Get(int id)

@@ -14,6 +14,8 @@ namespace PELDEBEX.ServerCluster.Client
         TObject Save(TObject entity);
 
         TObject Update(TObject entity);
+
+        TObject SaveOrUpdate(TObject entity);
     }
 
     /// <summary>The server's service for one kind of entity and its list view.</summary>

@@ -7,6 +7,7 @@ namespace PELDEBEX.ServerCluster.Common
         int Count { get; }
     }
 
+    // Large-query file layout: a list of such rows is an Int32 count then each row's Serialize data; one such object is its Serialize data alone; any other result is one BinaryFormatter graph.
     /// <summary>A result row that writes itself to the large-query file in its own way.</summary>
     public interface ICustomBinarySerializable
     {

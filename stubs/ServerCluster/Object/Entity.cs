@@ -1,5 +1,7 @@
 // Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
 using System;
+using System.IO;
+using PELDEBEX.ServerCluster.Common;
 
 namespace PELDEBEX.ServerCluster.Object
 {
@@ -21,7 +23,7 @@ namespace PELDEBEX.ServerCluster.Object
 
     /// <summary>Points at one entity: its type and its Id.</summary>
     [Serializable]
-    public class Entity
+    public class Entity : ICustomBinarySerializable
     {
         public Entity()
         {
@@ -36,5 +38,17 @@ namespace PELDEBEX.ServerCluster.Object
         public EntityType EntityType { get; set; }
 
         public Guid Id { get; set; }
+
+        public void Serialize(BinaryWriter writer)
+        {
+            writer.Write((int)EntityType);
+            writer.Write(Id.ToByteArray());
+        }
+
+        public void Deserialize(BinaryReader reader)
+        {
+            EntityType = (EntityType)reader.ReadInt32();
+            Id = new Guid(reader.ReadBytes(16));
+        }
     }
 }

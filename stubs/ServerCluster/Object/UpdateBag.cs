@@ -13,5 +13,21 @@ namespace PELDEBEX.ServerCluster.Object
         public IList<T> Updated { get; set; } = new List<T>();
 
         public IList<T> Deleted { get; set; } = new List<T>();
+
+        public IList<T> AddList { get => Inserted; set => Inserted = value; }
+
+        public IList<T> UpdateList { get => Updated; set => Updated = value; }
+
+        public IList<T> ItemList { get; set; } = new List<T>();
+
+        public UpdateBag<T> Clone()
+        {
+            return (UpdateBag<T>)MemberwiseClone();
+        }
+
+        public void ClearItems()
+        {
+            ItemList = new List<T>();
+        }
     }
 }

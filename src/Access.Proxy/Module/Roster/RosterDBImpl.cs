@@ -7,10 +7,11 @@ using PELDEBEX.ServerCluster.Module;
 using PELDEBEX.ServerCluster.Object;
 using PELDEBEX.Utils.Common;
 using CustomException = PELDEBEX.ServerCluster.CustomException;
+using Task = System.Threading.Tasks.Task;
 
 namespace PELDEBEX.Client.Access.Proxy
 {
-    public class RosterDBImpl : EntityDBImpl<IRosterDB, Roster, RosterListView>, IRosterDB
+    public class RosterDBImpl : EntityDBImpl<ServerCluster.Client.IRosterDB, Roster, RosterListView>, IRosterDB
     {
         private readonly IAsyncUtils _asyncUtils;
 

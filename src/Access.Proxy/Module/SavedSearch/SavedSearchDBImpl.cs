@@ -4,7 +4,7 @@ using PELDEBEX.ServerCluster.Object;
 
 namespace PELDEBEX.Client.Access.Proxy
 {
-    public class SavedSearchDBImpl : EntityDBImpl<ISavedSearchDB, SavedSearch, SavedSearchListView>, ISavedSearchDB
+    public class SavedSearchDBImpl : EntityDBImpl<ServerCluster.Client.ISavedSearchDB, SavedSearch, SavedSearchListView>, ISavedSearchDB
     {
         public SavedSearchDBImpl(string baseUri) : base(baseUri)
         {

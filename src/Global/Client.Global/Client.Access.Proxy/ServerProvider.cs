@@ -2,15 +2,17 @@ using System;
 using PELDEBEX.Client.Global;
 using PELDEBEX.ServerCluster.Client;
 using PELDEBEX.ServerCluster.Common;
-using Version = PELDEBEX.NETFramework.Version;
 using PELDEBEX.Utils.Mail;
-using PELDEBEX.Utils.Mail.Client.Interface;
 
 namespace PELDEBEX.Client.Access.Proxy
 {
     public class ServerProvider
     {
         public static readonly string ExpiredLicence = "Your VelsaTor CRM License Key has expired. Please contact your implementation provider to renew your License Key";
+
+        public const string TcpLoginServiceUrl = "LoginService";
+
+        public const string TcpUserLicenseServiceUrl = "LicenseExpireService";
 
         private static readonly object padLock = new object();
 

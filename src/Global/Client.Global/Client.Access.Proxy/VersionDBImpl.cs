@@ -11,7 +11,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
     public class VersionDBImpl : IVersionDB
     {
-        private readonly IVersionDB proxy;
+        private readonly ServerCluster.Client.IVersionDB proxy;
 
         private readonly IBinaryFileTransfer binaryFileTransfer;
 
@@ -21,7 +21,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public VersionDBImpl(string baseUrl)
         {
-            this.proxy = (IVersionDB)Activator.GetObject(typeof(IVersionDB), baseUrl + @"/Version.rem");
+            this.proxy = (ServerCluster.Client.IVersionDB)Activator.GetObject(typeof(ServerCluster.Client.IVersionDB), baseUrl + @"/Version.rem");
             this.binaryFileTransfer = new BinaryFileTransferImpl(baseUrl);
             this.binaryFileTransfer.FileTransferStatus += this.BinaryFileTransfer_FileTransferStatus;
 

@@ -5,7 +5,7 @@ namespace PELDEBEX.Client.Access.Proxy
 {
     using PELDEBEX.ServerCluster.Module;
 
-    public class WaybillDBImpl : EntityDBImpl<IWaybillDB, Waybill, WaybillListView>, IWaybillDB
+    public class WaybillDBImpl : EntityDBImpl<ServerCluster.Client.IWaybillDB, Waybill, WaybillListView>, IWaybillDB
     {
         protected override string DefaultSortField
         {

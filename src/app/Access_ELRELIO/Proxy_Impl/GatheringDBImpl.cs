@@ -7,11 +7,12 @@ using PELDEBEX.ServerCluster.CustomException;
 using PELDEBEX.ServerCluster.Module;
 using PELDEBEX.ServerCluster.Object;
 using PELDEBEX.Utils.Common;
+using Task = System.Threading.Tasks.Task;
 
 namespace PELDEBEX.Client.Access.Proxy
 {
     public class GatheringDBImpl :
-        EntityDBImpl<IGatheringDB, Gathering, GatheringListView>,
+        EntityDBImpl<ServerCluster.Client.IGatheringDB, Gathering, GatheringListView>,
         IGatheringDB
     {
         private readonly IAsyncUtils proxy;

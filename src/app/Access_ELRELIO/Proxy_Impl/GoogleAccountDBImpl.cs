@@ -8,12 +8,12 @@ namespace PELDEBEX.Client.Access.Proxy
 {
     public class GoogleAccountDBImpl : IGoogleAccountDB
     {
-        private readonly IGoogleAccountDB defaultProxy;
+        private readonly ServerCluster.Client.IGoogleAccountDB defaultProxy;
 
         public GoogleAccountDBImpl(string baseUrl)
         {
             var uri = baseUrl + "remoteGoogleAccountDBImpl";
-            defaultProxy = (IGoogleAccountDB)Activator.GetObject(typeof(IGoogleAccountDB), uri);
+            defaultProxy = (ServerCluster.Client.IGoogleAccountDB)Activator.GetObject(typeof(ServerCluster.Client.IGoogleAccountDB), uri);
         }
 
         public TestResult Test(string refreshToken)

@@ -7,7 +7,7 @@ using PELDEBEX.ServerCluster.Object;
 
 namespace PELDEBEX.Client.Access.Proxy
 {
-    public class InvoiceBaseDBImpl : EntityDBImpl<IInvoiceBaseDB, InvoiceBase, InvoiceBaseListView>,
+    public class InvoiceBaseDBImpl : EntityDBImpl<ServerCluster.Client.IInvoiceBaseDB, InvoiceBase, InvoiceBaseListView>,
                                  IInvoiceBaseDB
     {
         private readonly LargeQueryTransferImpl largeQueryTransfer;

@@ -26,7 +26,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public MSWordTemplateDBImpl(string baseUrl)
         {
-            this.proxy = (ServerCluster.Client.IMSWordTemplateDB)Activator.GetObject(typeof(ServerCluster.Client.IMSWordTemplateDB), baseUrl + ServerCluster.Client.IMSWordTemplateDB.URI);
+            this.proxy = (ServerCluster.Client.IMSWordTemplateDB)Activator.GetObject(typeof(ServerCluster.Client.IMSWordTemplateDB), baseUrl + "/MSWordTemplateDB.rem");
             this.binaryFileTransfer = new BinaryFileTransferImpl(baseUrl);
             this.binaryFileTransfer.FileTransferStatus += this.OnFileTransferStatus;
         }

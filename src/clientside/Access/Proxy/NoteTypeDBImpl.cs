@@ -26,7 +26,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="baseUrl">Base url</param>
         public NoteTypeDBImpl(string baseUrl)
         {
-            string url = baseUrl + PELDEBEX.ServerCluster.Client.INoteTypeDB.URI;
+            string url = baseUrl + "/NoteTypeDB.rem";
             this.proxy = (ServerCluster.Client.INoteTypeDB)Activator.GetObject(typeof(ServerCluster.Client.INoteTypeDB), url);
         }
 

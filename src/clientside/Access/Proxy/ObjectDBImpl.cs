@@ -53,6 +53,8 @@ namespace PELDEBEX.Client.Access.Proxy
             return this.Proxy.Update(entity);
         }
 
+        public virtual TObject SaveOrUpdate(TObject entity) => this.Proxy.SaveOrUpdate(entity);
+
         #endregion
     }
 }

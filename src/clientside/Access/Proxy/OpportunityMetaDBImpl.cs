@@ -26,7 +26,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="baseUrl">Base url</param>
         public OpportunityMetaDBImpl(string baseUrl)
         {
-            string url = baseUrl + PELDEBEX.ServerCluster.Client.IOpportunityMetaDB.URI;
+            string url = baseUrl + "/OpportunityMetaDB.rem";
             this.proxy = (ServerCluster.Client.IOpportunityMetaDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IOpportunityMetaDB), url);
         }
 

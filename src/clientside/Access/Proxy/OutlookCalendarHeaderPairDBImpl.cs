@@ -96,7 +96,7 @@ namespace PELDEBEX.Client.Access.Proxy
             this.Proxy.UpdateStoreIds(ownerId, newStoreIdsByOldStoreId);
         }
         
-        public (IList<OutlookCalendarHeaderPair> dirtyList, IList<Guid> deleteList) SaveOrUpdate(OutlookCalendarHeaderPair item, bool isInfoFloRemove, bool isExternalRemove)
+        public (IList<OutlookCalendarHeaderPair> items, IList<Guid> idsToDelete) SaveOrUpdate(OutlookCalendarHeaderPair item, bool isInfoFloRemove, bool isExternalRemove)
         {
             throw new NotSupportedException();
         }

@@ -1,7 +1,6 @@
 using System;
 using PELDEBEX.ServerCluster.Client;
 using PELDEBEX.ServerCluster.Common;
-using PELDEBEX.ServerCluster.ServiceProvider;
 
 namespace PELDEBEX.Client.Access.Proxy
 {

@@ -3,7 +3,6 @@ using PELDEBEX.ServerCluster.BinaryFile.Delegate;
 using PELDEBEX.ServerCluster.Common;
 using PELDEBEX.Client.Global;
 using PELDEBEX.ServerCluster.Client;
-using PELDEBEX.Library.Version;
 
 namespace PELDEBEX.Client.Access.Proxy
 {

@@ -31,7 +31,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// </summary>
         /// <param name="ownerId"></param>
         /// <returns></returns>
-        IList<ValueTuple<string, string>> LoadAllDistinctFolderIds(Guid ownerId);
+        IList<(string folderId, string storeId)> LoadAllDistinctFolderIds(Guid ownerId);
 
 
         void UpdateStoreIds(Guid ownerId, IDictionary<string, string> newStoreIdsByOldStoreId);
@@ -43,11 +43,11 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="isInfoFloRemove"></param>
         /// <param name="isExternalRemove"></param>
         /// <returns></returns>
-        ValueTuple<IList<TObject>, IList<Guid>> SaveOrUpdate(TObject item, bool isInfoFloRemove, bool isExternalRemove);
+        (IList<TObject> items, IList<Guid> idsToDelete) SaveOrUpdate(TObject item, bool isInfoFloRemove, bool isExternalRemove);
 
         /// <summary>
         /// UpdateFolderIds
         /// </summary>
-        void UpdateFolderIds(Guid outlookAccountUserId, IList<ValueTuple<string, string, string, string>> changeList);
+        void UpdateFolderIds(Guid outlookAccountUserId, IList<(string entryId, string storeId, string newEntryId, string newStoreId)> changeList);
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using PELDEBEX.ServerCluster.Client;
 using PELDEBEX.ServerCluster.Outlook.SyncHeader;
 

@@ -1,0 +1,23 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using System.IO;
+using PELDEBEX.ServerCluster.Common;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Calendar
+{
+    /// <summary>A calendar entry of a user, as the calendar sync reads it.</summary>
+    [Serializable]
+    public class CalendarUser : ObjectBase, ICustomBinarySerializable
+    {
+        public void Serialize(BinaryWriter writer)
+        {
+            writer.Write(Id.ToByteArray());
+        }
+
+        public void Deserialize(BinaryReader reader)
+        {
+            Id = new Guid(reader.ReadBytes(16));
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using System.Collections.Generic;
+using PELDEBEX.ServerCluster.MetaData;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Client
+{
+    /// <summary>The server's service for the custom fields of contacts.</summary>
+    public interface IContactMetaDB
+    {
+        IList<ContactMeta> LoadAll();
+
+        UpdateBag<ContactMeta> Update(UpdateBag<ContactMeta> contactMetas);
+    }
+}

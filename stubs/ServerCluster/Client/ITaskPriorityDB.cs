@@ -1,0 +1,18 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using System.Collections.Generic;
+using PELDEBEX.ServerCluster.Module;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Client
+{
+    /// <summary>The server's service for the task priorities.</summary>
+    public interface ITaskPriorityDB
+    {
+        IList<TaskPriority> LoadAll();
+
+        bool IsUsed(Guid id);
+
+        UpdateBag<TaskPriority> Update(UpdateBag<TaskPriority> taskPriorities);
+    }
+}

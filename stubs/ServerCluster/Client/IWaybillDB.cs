@@ -1,0 +1,10 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using PELDEBEX.ServerCluster.Module;
+
+namespace PELDEBEX.ServerCluster.Client
+{
+    /// <summary>The server's service for the waybills.</summary>
+    public interface IWaybillDB : IEntityDB<Waybill, WaybillListView>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Email
+{
+    /// <summary>A bulk e-mail (one message sent to many).</summary>
+    [Serializable]
+    public class BulkEmail : ObjectBase
+    {
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using PELDEBEX.ServerCluster.Entity;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Module
+{
+    /// <summary>An SMS conversation.</summary>
+    [Serializable]
+    public class SMSMain : EntityBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+namespace PELDEBEX.ServerCluster.Module
+{
+    /// <summary>Field names of a saved search, as list sorters and filters name them.</summary>
+    public static class SavedSearchFields
+    {
+        public const string NAME = "Name";
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Module
+{
+    /// <summary>One saved search as a row of the saved search list.</summary>
+    [Serializable]
+    public class SavedSearchListView : ObjectBase
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Outlook.SyncHeader
+{
+    /// <summary>A CRM contact that the Outlook sync leaves out.</summary>
+    [Serializable]
+    public class OutlookContactExclusion : ObjectBase
+    {
+    }
+}

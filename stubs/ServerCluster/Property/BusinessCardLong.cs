@@ -1,0 +1,17 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+using PELDEBEX.ServerCluster.Object;
+
+namespace PELDEBEX.ServerCluster.Property
+{
+    /// <summary>A business card of a contact with its picture.</summary>
+    [Serializable]
+    public class BusinessCardLong
+    {
+        public BusinessCard BusinessCard { get; set; }
+
+        public byte[] PictureStream { get; set; }
+
+        public ChangeType PictureChangeType { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the PELDEBEX server's contract assembly (PELDEBEX.ServerCluster), which belongs to the server and no registry serves.
+using System;
+
+namespace PELDEBEX.ServerCluster.Sync.Google
+{
+    /// <summary>A mail folder of a Google account.</summary>
+    [Serializable]
+    public class GoogleEmailFolder
+    {
+    }
+}

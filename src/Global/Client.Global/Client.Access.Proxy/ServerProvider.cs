@@ -10,7 +10,7 @@ namespace PELDEBEX.Client.Access.Proxy
     {
         public static readonly string ExpiredLicence = "Your VelsaTor CRM License Key has expired. Please contact your implementation provider to renew your License Key";
 
-        public const string TcpLoginServiceUrl = "LoginService";
+        public const string TcpLoginServiceUrl = "proxy/tcp/LoginService.rem";
 
         public const string TcpUserLicenseServiceUrl = "LicenseExpireService";
 

@@ -1,0 +1,291 @@
+// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update keep an object in memory by its Id;
+// get, read find it; lists give the kept objects of the asked type (paged where a PageSortFilter is given, sent as a
+// file with LargeQueryException when longer than the limit); delete removes; Begin… gives a request id whose progress
+// moves over a few polls before End… gives the result; anything else answers the empty or default value.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Serialization.Formatters.Binary;
+using PELDEBEX.ServerCluster.CustomException;
+using PELDEBEX.ServerCluster.Object;
+
+namespace StandInServer
+{
+    public partial class StandInServices
+    {
+        private readonly object _lock = new object();
+        private readonly Dictionary<Guid, object> _kept = new Dictionary<Guid, object>();
+        private readonly Dictionary<Guid, int> _pollsByRequest = new Dictionary<Guid, int>();
+        private readonly string _user;
+        private readonly string _password;
+        private readonly string _filesFolder;
+        private readonly int _largeResultLimit;
+        private readonly int _port;
+
+        public StandInServices(int port, string user, string password, string filesFolder, int largeResultLimit)
+        {
+            _port = port;
+            _user = user;
+            _password = password;
+            _filesFolder = filesFolder;
+            _largeResultLimit = largeResultLimit;
+        }
+
+        public object Invoke(IMethodCallMessage call, object[] args)
+        {
+            var method = (MethodInfo)call.MethodBase;
+            Console.WriteLine($"{method.DeclaringType?.Name}.{method.Name}");
+            lock (_lock)
+            {
+                if (TryAnswerService(method, call.Uri ?? string.Empty, args, out var answer))
+                {
+                    return answer;
+                }
+
+                return AnswerPlainly(method, args);
+            }
+        }
+
+        private object AnswerPlainly(MethodInfo method, object[] args)
+        {
+            var name = method.Name;
+            var returnType = method.ReturnType;
+
+            if (name.StartsWith("Begin"))
+            {
+                var requestId = Guid.NewGuid();
+                _pollsByRequest[requestId] = 0;
+                return returnType == typeof(Guid) ? requestId : DefaultOf(returnType);
+            }
+
+            if (name.StartsWith("End") && args.Length > 0 && args[0] is Guid)
+            {
+                _pollsByRequest.Remove((Guid)args[0]);
+                return AnswerList(returnType, args) ?? (returnType.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(returnType) : DefaultOf(returnType));
+            }
+
+            if (name == "GetProgress" && args.Length == 1 && args[0] is Guid progressRequestId)
+            {
+                return Progress(progressRequestId, returnType);
+            }
+
+            if (IsOneOf(name, "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create"))
+            {
+                object saved = null;
+                foreach (var arg in args)
+                {
+                    saved = Keep(arg, returnType) ?? saved;
+                }
+
+                return saved ?? DefaultOf(returnType);
+            }
+
+            if (IsOneOf(name, "Delete", "Remove"))
+            {
+                foreach (var arg in args)
+                {
+                    Forget(arg);
+                }
+
+                return DefaultOf(returnType);
+            }
+
+            var list = AnswerList(returnType, args);
+            if (list != null)
+            {
+                return list;
+            }
+
+            var id = args.OfType<Guid>().FirstOrDefault();
+            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && returnType.IsInstanceOfType(kept))
+            {
+                return kept;
+            }
+
+            return DefaultOf(returnType);
+        }
+
+        private static bool IsOneOf(string name, params string[] verbs)
+        {
+            return verbs.Any(verb => name == verb || name.StartsWith(verb) && name.Length > verb.Length && char.IsUpper(name[verb.Length]));
+        }
+
+        private object Keep(object arg, Type returnType)
+        {
+            switch (arg)
+            {
+                case IObjectBase item:
+                    if (item.Id == Guid.Empty)
+                    {
+                        item.Id = Guid.NewGuid();
+                    }
+
+                    _kept[item.Id] = item;
+                    return returnType.IsInstanceOfType(item) ? item : null;
+                case null:
+                    return null;
+            }
+
+            var type = arg.GetType();
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(UpdateBag<>))
+            {
+                foreach (var item in Items(type.GetProperty("Inserted").GetValue(arg)).Concat(Items(type.GetProperty("Updated").GetValue(arg))))
+                {
+                    Keep(item, typeof(void));
+                }
+
+                foreach (var item in Items(type.GetProperty("Deleted").GetValue(arg)))
+                {
+                    Forget(item);
+                }
+
+                return returnType.IsInstanceOfType(arg) ? arg : null;
+            }
+
+            if (arg is IEnumerable items && !(arg is string))
+            {
+                foreach (var item in items)
+                {
+                    Keep(item, typeof(void));
+                }
+
+                return returnType.IsInstanceOfType(arg) ? arg : null;
+            }
+
+            return null;
+        }
+
+        private void Forget(object arg)
+        {
+            switch (arg)
+            {
+                case Guid id:
+                    _kept.Remove(id);
+                    return;
+                case string _:
+                case null:
+                    return;
+                case IEnumerable items:
+                    foreach (var item in items)
+                    {
+                        Forget(item);
+                    }
+
+                    return;
+            }
+
+            if (arg.GetType().GetProperty("Id")?.GetValue(arg) is Guid itemId)
+            {
+                _kept.Remove(itemId);
+            }
+        }
+
+        private static IEnumerable<object> Items(object list)
+        {
+            return list is IEnumerable items ? items.Cast<object>() : Enumerable.Empty<object>();
+        }
+
+        /// <summary>The kept objects of the element type of a list return type, or null when the return type is no list.</summary>
+        private object AnswerList(Type returnType, object[] args)
+        {
+            var elementType = ElementTypeOf(returnType, out var isListResponse);
+            if (elementType == null)
+            {
+                return null;
+            }
+
+            var ids = args.OfType<IEnumerable<Guid>>().FirstOrDefault()?.ToList();
+            var items = _kept.Values.Where(elementType.IsInstanceOfType)
+                .Where(item => ids == null || ids.Contains(((IObjectBase)item).Id)).ToList();
+            var total = items.Count;
+            var page = args.OfType<PageSortFilter>().FirstOrDefault();
+            if (page != null && page.PageSize > 0)
+            {
+                items = items.Skip(Math.Max(0, page.PageNumber - 1) * page.PageSize).Take(page.PageSize).ToList();
+            }
+
+            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(elementType));
+            items.ForEach(item => list.Add(item));
+            object result = list;
+            if (isListResponse)
+            {
+                result = Activator.CreateInstance(returnType, list, total);
+            }
+            else if (returnType.IsArray)
+            {
+                var array = Array.CreateInstance(elementType, list.Count);
+                list.CopyTo(array, 0);
+                result = array;
+            }
+
+            if (list.Count > _largeResultLimit)
+            {
+                var fileName = Guid.NewGuid().ToString("N") + ".lq";
+                using (var file = File.Create(Path.Combine(_filesFolder, fileName)))
+                {
+                    new BinaryFormatter().Serialize(file, result);
+                }
+
+                throw new LargeQueryException(fileName);
+            }
+
+            return result;
+        }
+
+        private static Type ElementTypeOf(Type type, out bool isListResponse)
+        {
+            isListResponse = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ListResponse<>);
+            if (isListResponse)
+            {
+                return type.GetGenericArguments()[0];
+            }
+
+            if (type.IsArray)
+            {
+                return type.GetElementType() == typeof(byte) ? null : type.GetElementType();
+            }
+
+            if (type.IsGenericType && type.GetGenericArguments().Length == 1 && type.IsAssignableFrom(typeof(List<>).MakeGenericType(type.GetGenericArguments())))
+            {
+                var elementType = type.GetGenericArguments()[0];
+                return typeof(IObjectBase).IsAssignableFrom(elementType) || !elementType.IsValueType && elementType != typeof(string) ? elementType : null;
+            }
+
+            return null;
+        }
+
+        private static object DefaultOf(Type type)
+        {
+            if (type == typeof(void))
+            {
+                return null;
+            }
+
+            if (type.IsValueType)
+            {
+                return Activator.CreateInstance(type);
+            }
+
+            if (type.IsArray)
+            {
+                return Array.CreateInstance(type.GetElementType(), 0);
+            }
+
+            if (type.IsGenericType && type.GetGenericArguments().Length == 1 && type.IsAssignableFrom(typeof(List<>).MakeGenericType(type.GetGenericArguments())))
+            {
+                return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
+            }
+
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ListResponse<>))
+            {
+                return Activator.CreateInstance(type);
+            }
+
+            return null;
+        }
+    }
+}

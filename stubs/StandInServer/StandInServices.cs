@@ -57,6 +57,14 @@ namespace StandInServer
 
             if (name.StartsWith("Begin"))
             {
+                if (IsOneOf(name.Substring(5), "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create"))
+                {
+                    foreach (var arg in args)
+                    {
+                        Keep(arg, typeof(void));
+                    }
+                }
+
                 var requestId = Guid.NewGuid();
                 _pollsByRequest[requestId] = 0;
                 return returnType == typeof(Guid) ? requestId : DefaultOf(returnType);

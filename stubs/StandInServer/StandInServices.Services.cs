@@ -1,12 +1,13 @@
 // Part of the stand-in PELDEBEX server: the services that are more than a store. Log-in accepts the one user and
 // password given on the command line (a sign-in stand-in); the user licence service always refuses (a licence server
-// stand-in: no licence); the file service keeps files by name and binary files by Guid under the files folder;
-// asynchronous requests report progress that moves over a few polls.
+// stand-in: no licence); the catalog store keeps its Guid values by catalog and key; the file service keeps files by
+// name and binary files by Guid under the files folder; asynchronous requests report progress that moves over a few polls.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using PELDEBEX.ServerCluster.BinaryFile.Delegate;
+using PELDEBEX.ServerCluster.Client;
 using PELDEBEX.ServerCluster.Login;
 using PELDEBEX.Utils.Common;
 
@@ -17,6 +18,7 @@ namespace StandInServer
         private const int PollsUntilDone = 4;
         private readonly Guid _userId = Guid.NewGuid();
         private readonly Dictionary<Guid, string> _binaryFiles = new Dictionary<Guid, string>();
+        private readonly Dictionary<string, Guid> _catalog = new Dictionary<string, Guid>();
 
         private bool TryAnswerService(MethodInfo method, string uri, object[] args, out object answer)
         {
@@ -32,6 +34,25 @@ namespace StandInServer
                 if (method.Name == nameof(IClientLogin.Login))
                 {
                     answer = LogIn(uri, args);
+                }
+
+                return true;
+            }
+
+            if (method.DeclaringType == typeof(ICatalogStore))
+            {
+                var key = $"{args[0]} {args[1]}";
+                if (method.Name == nameof(ICatalogStore.Store))
+                {
+                    _catalog[key] = (Guid)args[2];
+                }
+                else if (method.Name == nameof(ICatalogStore.Delete))
+                {
+                    _catalog.Remove(key);
+                }
+                else
+                {
+                    answer = _catalog.TryGetValue(key, out var value) ? value : (Guid?)null;
                 }
 
                 return true;

@@ -1,13 +1,17 @@
-// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update keep an object in memory by its Id;
-// get, read find it; lists give the kept objects of the asked type (paged where a PageSortFilter is given, sent as a
-// file with LargeQueryException when longer than the limit); delete removes; Begin… gives a request id whose progress
-// moves over a few polls before End… gives the result; anything else answers the empty or default value.
+// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update, refresh keep an object in memory by
+// its Id (a save that returns a Guid gives the Id; an object without an Id is a setting, the one of its type that a
+// get without arguments reads); get, read find it; lists give the kept objects of the asked type, or rows of that type
+// with the Ids of what was kept in another shape (list view, short, owner, long), and maps by Id (paged where a
+// PageSortFilter is given, which is written out, sent as a file with LargeQueryException when longer than the limit);
+// delete removes; Begin… gives a request id whose progress moves over a few polls before End… gives the result;
+// anything else answers the empty or default value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Serialization.Formatters.Binary;
 using PELDEBEX.ServerCluster.CustomException;
@@ -20,6 +24,7 @@ namespace StandInServer
         private readonly object _lock = new object();
         private readonly Dictionary<Guid, object> _kept = new Dictionary<Guid, object>();
         private readonly Dictionary<Guid, int> _pollsByRequest = new Dictionary<Guid, int>();
+        private readonly Dictionary<Type, object> _settings = new Dictionary<Type, object>();
         private readonly string _user;
         private readonly string _password;
         private readonly string _filesFolder;
@@ -73,7 +78,7 @@ namespace StandInServer
                 return Progress(progressRequestId, returnType);
             }
 
-            if (IsOneOf(name, "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create"))
+            if (IsOneOf(name, "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create", "Refresh"))
             {
                 object saved = null;
                 foreach (var arg in args)
@@ -98,6 +103,11 @@ namespace StandInServer
             if (list != null)
             {
                 return list;
+            }
+
+            if (args.Length == 0 && _settings.TryGetValue(returnType, out var setting))
+            {
+                return setting;
             }
 
             var id = args.OfType<Guid>().FirstOrDefault();
@@ -125,7 +135,7 @@ namespace StandInServer
                     }
 
                     _kept[item.Id] = item;
-                    return returnType.IsInstanceOfType(item) ? item : null;
+                    return returnType == typeof(Guid) ? item.Id : returnType.IsInstanceOfType(item) ? item : (object)null;
                 case null:
                     return null;
             }
@@ -154,6 +164,12 @@ namespace StandInServer
                 }
 
                 return returnType.IsInstanceOfType(arg) ? arg : null;
+            }
+
+            // Anything else without an Id (e.g. note settings) is a setting: the one kept of its type.
+            if (type.IsClass && !(arg is string))
+            {
+                _settings[type] = arg;
             }
 
             return null;
@@ -192,6 +208,13 @@ namespace StandInServer
         /// <summary>The kept objects of the element type of a list return type, or null when the return type is no list.</summary>
         private object AnswerList(Type returnType, object[] args)
         {
+            if (returnType.IsGenericType && returnType.GetGenericTypeDefinition() == typeof(IDictionary<,>) && returnType.GetGenericArguments()[0] == typeof(Guid))
+            {
+                var byId = (IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(returnType.GetGenericArguments()));
+                _kept.Values.Where(returnType.GetGenericArguments()[1].IsInstanceOfType).ToList().ForEach(item => byId[((IObjectBase)item).Id] = item);
+                return byId;
+            }
+
             var elementType = ElementTypeOf(returnType, out var isListResponse);
             if (elementType == null)
             {
@@ -199,10 +222,28 @@ namespace StandInServer
             }
 
             var ids = args.OfType<IEnumerable<Guid>>().FirstOrDefault()?.ToList();
-            var items = _kept.Values.Where(elementType.IsInstanceOfType)
+            var kept = _kept.Values.Where(elementType.IsInstanceOfType).ToList();
+            if (kept.Count == 0 && typeof(IObjectBase).IsAssignableFrom(elementType) && !elementType.IsAbstract && elementType.GetConstructor(Type.EmptyTypes) != null)
+            {
+                // Rows of another shape (list view, short, owner, long) of what was kept: the same Ids.
+                kept = _kept.Values.Where(item => Stem(item.GetType()) == Stem(elementType)).Select(item =>
+                {
+                    var row = (IObjectBase)Activator.CreateInstance(elementType);
+                    row.Id = ((IObjectBase)item).Id;
+                    return (object)row;
+                }).ToList();
+            }
+
+            var items = kept
                 .Where(item => ids == null || ids.Contains(((IObjectBase)item).Id)).ToList();
             var total = items.Count;
             var page = args.OfType<PageSortFilter>().FirstOrDefault();
+            if (page != null)
+            {
+                Console.WriteLine($"  page {page.PageNumber} size {page.PageSize} sort {string.Join(", ", page.Sorters?.Select(sorter => $"{sorter.Field} {sorter.Direction}") ?? new string[0])}"
+                    + $" filter {string.Join(", ", page.Filters?.Select(filter => $"{filter.Field} {filter.Operation} {filter.Value}") ?? new string[0])}");
+            }
+
             if (page != null && page.PageSize > 0)
             {
                 items = items.Skip(Math.Max(0, page.PageNumber - 1) * page.PageSize).Take(page.PageSize).ToList();
@@ -234,6 +275,11 @@ namespace StandInServer
             }
 
             return result;
+        }
+
+        private static string Stem(Type type)
+        {
+            return Regex.Replace(type.Name, "(ListView|Long|Short|Owner)$", string.Empty);
         }
 
         private static Type ElementTypeOf(Type type, out bool isListResponse)

@@ -10,6 +10,8 @@ namespace PELDEBEX.ServerCluster.Property
     {
         public BusinessCard BusinessCard { get; set; }
 
+        /// <summary>The picture on the client only: it crosses as a binary file (BinaryFileId), not with the object.</summary>
+        [field: NonSerialized]
         public byte[] PictureStream { get; set; }
 
         public ChangeType PictureChangeType { get; set; }

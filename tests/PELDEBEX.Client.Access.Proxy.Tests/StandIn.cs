@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -40,6 +41,11 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             var ready = new ManualResetEventSlim();
             _process.OutputDataReceived += (sender, e) =>
             {
+                lock (Output)
+                {
+                    Output.Add(e.Data);
+                }
+
                 if (e.Data != null && e.Data.Contains("listening"))
                 {
                     ready.Set();
@@ -53,6 +59,9 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         }
 
         public int Port { get; }
+
+        /// <summary>What the server has written out so far, a line each (the calls it answered).</summary>
+        public List<string> Output { get; } = new List<string>();
 
         public string FilesFolder { get; }
 

@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using PELDEBEX.ServerCluster.Entity;
+using PELDEBEX.ServerCluster.MetaData;
+using PELDEBEX.ServerCluster.Module;
+using Xunit;
+
+namespace PELDEBEX.Client.Access.Proxy.Tests
+{
+    public class ProjectsTests : IClassFixture<StandInPerClass>
+    {
+        private readonly string _baseUrl;
+
+        public ProjectsTests(StandInPerClass fixture)
+        {
+            _baseUrl = fixture.Server.PointGlobalAtIt();
+        }
+
+        [Fact]
+        public void ProjectsAreSavedReadListedUpdatedAndDeleted()
+        {
+            var projects = new ProjectDBImpl(_baseUrl);
+            var first = projects.Insert(new ProjectLong());
+            var second = projects.Insert(new ProjectLong());
+            Assert.Equal(first.Id, projects.Read(first.Id).Id);
+            Assert.Equal(2, projects.LoadAllProjectsByUserId(Guid.Empty).Count);
+            projects.Update(first);
+            projects.Delete(second.Id);
+            Assert.Null(projects.Read(second.Id));
+
+            var metas = new ProjectMetaDBImpl(_baseUrl);
+            UpdateBagJob.Run<ProjectMeta>(metas.Update, metas.LoadAll);
+        }
+
+        [Fact]
+        public void PropertiesTypesAndAutoItemsOfProjectsAreKeptAndRemoved()
+        {
+            var properties = new ProjectPropertyDBImpl(_baseUrl);
+            var property = properties.Save(new ProjectProperty());
+            properties.Delete(properties.Save(new ProjectProperty()));
+            properties.Update(new ProjectProperty { Id = property });
+            Assert.Equal(property, properties.LoadAll().Single().Value.Id);
+
+            var types = new ProjectTypeDBImpl(_baseUrl);
+            UpdateBagJob.Run<ProjectType>(types.Update, types.LoadAll);
+            var type = types.Save(new ProjectType());
+            types.Update(new ProjectType { Id = type });
+            types.Delete(type);
+            Assert.Single(types.LoadAll());
+
+            var autoItems = new ProjectAutoItemDBImpl(_baseUrl);
+            autoItems.Save(new ProjectAutoItem());
+            autoItems.Save(new ProjectAutoItem());
+            var listed = autoItems.LoadAll();
+            autoItems.Update(listed[0]);
+            autoItems.Delete(listed[1]);
+            Assert.Equal(listed[0].Id, autoItems.LoadAll().Single().Id);
+        }
+    }
+}

@@ -123,7 +123,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
             if (!ConnectionUtil.TryConnect(Global.Global.CurrentConnection.ServerIP, serverPort, serverHttpPort, out var serverIp, out var alreadyConnected, out _))
             {
-                throw new ApplicationException(string.Format(LanguageService.GetString("Can not connect to the server (%1%)"), Global.Global.CurrentConnection.ServerIP)); 
+                throw new ApplicationException(LanguageService.GetString("Can not connect to the server (%1%)", Global.Global.CurrentConnection.ServerIP)); 
             }
 
             string serverUrl;

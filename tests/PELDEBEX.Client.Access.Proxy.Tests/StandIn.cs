@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
@@ -21,15 +22,21 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         public const string User = "demo";
         public const string Password = "demo-password";
         private readonly Process _process;
+        private readonly StringBuilder _output = new StringBuilder();
 
         static StandIn()
         {
             ChannelServices.RegisterChannel(new TcpClientChannel(new Hashtable { ["name"] = "tests" }, new GenuineClientChannelSinkProvider()), false);
         }
 
-        public StandIn(int largeResultLimit = 5)
+        public StandIn()
+            : this(5)
         {
-            Port = FreePort();
+        }
+
+        internal StandIn(int largeResultLimit, int port = 0)
+        {
+            Port = port == 0 ? FreePort() : port;
             FilesFolder = Path.Combine(Path.GetTempPath(), "peldebex-standin-" + Guid.NewGuid().ToString("N"));
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInServer.exe");
             _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --port {Port} --user {User} --password {Password} --files \"{FilesFolder}\" --large-limit {largeResultLimit}")
@@ -40,6 +47,11 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             var ready = new ManualResetEventSlim();
             _process.OutputDataReceived += (sender, e) =>
             {
+                lock (_output)
+                {
+                    _output.AppendLine(e.Data);
+                }
+
                 if (e.Data != null && e.Data.Contains("listening"))
                 {
                     ready.Set();
@@ -55,6 +67,18 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         public int Port { get; }
 
         public string FilesFolder { get; }
+
+        /// <summary>What the server has written so far: one line per call it answered.</summary>
+        public string Output
+        {
+            get
+            {
+                lock (_output)
+                {
+                    return _output.ToString();
+                }
+            }
+        }
 
         /// <summary>The base URL of the services, as a passed log-in leaves it in Global.CurrentConnection.ConnectionBaseUrl.</summary>
         public string BaseUrl => LoginUrl.Substring(0, LoginUrl.LastIndexOf('/'));

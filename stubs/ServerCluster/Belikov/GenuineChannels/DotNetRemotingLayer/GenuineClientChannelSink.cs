@@ -6,12 +6,18 @@ using System.Net.Sockets;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Messaging;
+using System.Threading;
 
 namespace Belikov.GenuineChannels.DotNetRemotingLayer
 {
-    /// <summary>Passes calls on to the formatter; refuses them while requests are rejected, and reports broken and re-established connections.</summary>
+    /// <summary>
+    /// Passes calls on to the formatter; refuses them while requests are rejected, and reports broken and re-established
+    /// connections: a broken one is re-established for a while (IncomingConnectionBroken, then ConnectionEstablished when
+    /// the host answers again), and given up when it does not (OutgoingConnectionBroken).
+    /// </summary>
     internal class GenuineClientChannelSink : IMessageSink, IClientChannelSink
     {
+        private static readonly TimeSpan ReestablishTime = TimeSpan.FromSeconds(10);
         private readonly IClientChannelSink _next;
         private readonly string _urlHead;
 
@@ -49,7 +55,8 @@ namespace Belikov.GenuineChannels.DotNetRemotingLayer
             {
                 if (SessionManager.Instance.ReportBroken(_urlHead))
                 {
-                    GenuineGlobalEventProvider.Fire(new GenuineEventArgs(GenuineEventType.OutgoingConnectionBroken, new HostInformation(_urlHead), exception));
+                    GenuineGlobalEventProvider.Fire(new GenuineEventArgs(GenuineEventType.IncomingConnectionBroken, new HostInformation(_urlHead), exception));
+                    new Thread(() => Reestablish(exception)) { IsBackground = true }.Start();
                 }
             }
             else if (SessionManager.Instance.ReportWorking(_urlHead))
@@ -89,6 +96,31 @@ namespace Belikov.GenuineChannels.DotNetRemotingLayer
         public Stream GetRequestStream(IMessage msg, ITransportHeaders headers)
         {
             return _next.GetRequestStream(msg, headers);
+        }
+
+        private void Reestablish(Exception exception)
+        {
+            var host = new Uri(_urlHead);
+            for (var giveUp = DateTime.UtcNow + ReestablishTime; DateTime.UtcNow < giveUp; Thread.Sleep(500))
+            {
+                try
+                {
+                    new TcpClient(host.Host, host.Port).Close();
+                }
+                catch (SocketException)
+                {
+                    continue;
+                }
+
+                if (SessionManager.Instance.ReportWorking(_urlHead))
+                {
+                    GenuineGlobalEventProvider.Fire(new GenuineEventArgs(GenuineEventType.ConnectionEstablished, new HostInformation(_urlHead), null));
+                }
+
+                return;
+            }
+
+            GenuineGlobalEventProvider.Fire(new GenuineEventArgs(GenuineEventType.OutgoingConnectionBroken, new HostInformation(_urlHead), exception));
         }
 
         private IMessage Refused(IMessage msg)

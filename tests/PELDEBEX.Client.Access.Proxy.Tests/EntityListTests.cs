@@ -61,13 +61,8 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         /// <summary>The page, sort and filters that the stand-in logged for the call.</summary>
         private string Sent(Action call)
         {
-            Func<string[]> pages = () =>
-            {
-                lock (_server.Output)
-                {
-                    return _server.Output.Where(line => line?.StartsWith("  page ") == true).Select(line => line.Trim()).ToArray();
-                }
-            };
+            Func<string[]> pages = () => _server.Output.Split(new[] { Environment.NewLine }, StringSplitOptions.None)
+                .Where(line => line.StartsWith("  page ")).Select(line => line.Trim()).ToArray();
             var before = pages().Length;
             call();
             SpinWait.SpinUntil(() => pages().Length > before, TimeSpan.FromSeconds(10));

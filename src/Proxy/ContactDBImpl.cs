@@ -84,7 +84,7 @@ namespace PELDEBEX.Client.Access.Proxy
             }
             catch (LargeQueryException lqx)
             {
-                return _largeQuery.GetList<ContactOwner>(lqx.Message);
+                return _largeQuery.GetCustomList<ContactOwner>(lqx.Message);
             }
         }
 

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Serialization.Formatters.Binary;
+using PELDEBEX.ServerCluster.Common;
 using PELDEBEX.ServerCluster.CustomException;
 using PELDEBEX.ServerCluster.Object;
 
@@ -227,7 +228,18 @@ namespace StandInServer
                 var fileName = Guid.NewGuid().ToString("N") + ".lq";
                 using (var file = File.Create(Path.Combine(_filesFolder, fileName)))
                 {
-                    new BinaryFormatter().Serialize(file, result);
+                    if (!isListResponse && typeof(ICustomBinarySerializable).IsAssignableFrom(elementType))
+                    {
+                        // The rows' own layout (see ICustomBinarySerializable): an Int32 count, then each row's Serialize data.
+                        var writer = new BinaryWriter(file);
+                        writer.Write(list.Count);
+                        list.Cast<ICustomBinarySerializable>().ToList().ForEach(row => row.Serialize(writer));
+                        writer.Flush();
+                    }
+                    else
+                    {
+                        new BinaryFormatter().Serialize(file, result);
+                    }
                 }
 
                 throw new LargeQueryException(fileName);

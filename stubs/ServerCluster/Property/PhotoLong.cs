@@ -10,6 +10,8 @@ namespace PELDEBEX.ServerCluster.Property
     {
         public Photo Photo { get; set; }
 
+        /// <summary>The picture itself: it goes to the server as a binary file of its own, not with the object.</summary>
+        [field: NonSerialized]
         public byte[] PictureStream { get; set; }
 
         public ChangeType PictureChangeType { get; set; }

@@ -1,12 +1,15 @@
 // Part of the stand-in PELDEBEX server: the services that are more than a store. Log-in accepts the one user and
 // password given on the command line (a sign-in stand-in); the user licence service always refuses (a licence server
 // stand-in: no licence); the file service keeps files by name and binary files by Guid under the files folder;
-// asynchronous requests report progress that moves over a few polls.
+// a document insert keeps the document and its first version (the uploaded binary file); asynchronous requests report
+// progress that moves over a few polls.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using PELDEBEX.ServerCluster.BinaryFile.Delegate;
+using PELDEBEX.ServerCluster.Client;
+using PELDEBEX.ServerCluster.Document;
 using PELDEBEX.ServerCluster.Login;
 using PELDEBEX.Utils.Common;
 
@@ -17,6 +20,7 @@ namespace StandInServer
         private const int PollsUntilDone = 4;
         private readonly Guid _userId = Guid.NewGuid();
         private readonly Dictionary<Guid, string> _binaryFiles = new Dictionary<Guid, string>();
+        private readonly Dictionary<Guid, DocumentLong> _documents = new Dictionary<Guid, DocumentLong>();
 
         private bool TryAnswerService(MethodInfo method, string uri, object[] args, out object answer)
         {
@@ -40,6 +44,13 @@ namespace StandInServer
             if (method.DeclaringType == typeof(IFileTransferServer))
             {
                 answer = AnswerFileService(method.Name, args);
+                return true;
+            }
+
+            if (method.DeclaringType == typeof(IDocumentDB) && (method.Name == nameof(IDocumentDB.Insert) || method.Name == nameof(IDocumentDB.Read)))
+            {
+                answer = method.Name == nameof(IDocumentDB.Insert) ? KeepDocument((DocumentLong)args[1], (VersionRequest)args[2])
+                    : _documents.TryGetValue((Guid)args[1], out var document) ? document : null;
                 return true;
             }
 
@@ -117,6 +128,17 @@ namespace StandInServer
                 default:
                     throw new NotSupportedException(name);
             }
+        }
+
+        /// <summary>Keeps a new document and its first version, whose binary file is the one the request names.</summary>
+        private DocumentLong KeepDocument(DocumentLong document, VersionRequest request)
+        {
+            var version = new PELDEBEX.ServerCluster.Document.Version { Id = Guid.NewGuid(), CreatedOn = DateTime.Now, BinaryFileId = request.BinaryFileId };
+            document.Document.Id = document.Document.Id == Guid.Empty ? Guid.NewGuid() : document.Document.Id;
+            document.Document.LatestVersionId = version.Id;
+            document.BinaryFileId = version.BinaryFileId;
+            _kept[version.Id] = new VersionLong { Version = version };
+            return _documents[document.Document.Id] = document;
         }
 
         private string BinaryFileName(Guid binaryFileId)

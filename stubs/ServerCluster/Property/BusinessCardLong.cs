@@ -10,7 +10,7 @@ namespace PELDEBEX.ServerCluster.Property
     {
         public BusinessCard BusinessCard { get; set; }
 
-        /// <summary>The picture on the client only: it crosses as a binary file (BinaryFileId), not with the object.</summary>
+        /// <summary>The picture itself: it goes to the server as a binary file of its own, not with the object.</summary>
         [field: NonSerialized]
         public byte[] PictureStream { get; set; }
 

@@ -1,5 +1,7 @@
-// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update keep an object in memory by its Id;
-// get, read find it; lists give the kept objects of the asked type (paged where a PageSortFilter is given, sent as a
+// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update keep an object in memory by its Id
+// (an insert answers the Id; a "long" form such as ScanLong keeps the object it carries); get, read find it (also in its
+// long form, e.g. EmailLong; a Get without arguments finds the one kept object of its type); lists give the kept
+// objects of the asked type or the list views of kept entities (paged where a PageSortFilter is given, sent as a
 // file with LargeQueryException when longer than the limit); delete removes; Begin… gives a request id whose progress
 // moves over a few polls before End… gives the result; anything else answers the empty or default value.
 using System;
@@ -100,10 +102,16 @@ namespace StandInServer
                 return list;
             }
 
-            var id = args.OfType<Guid>().FirstOrDefault();
-            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && returnType.IsInstanceOfType(kept))
+            if (name == "Get" && args.Length == 0)
             {
-                return kept;
+                // A one-of-a-kind object (e.g. the invoice company) is read without an Id.
+                return _kept.Values.LastOrDefault(returnType.IsInstanceOfType) ?? DefaultOf(returnType);
+            }
+
+            var id = args.OfType<Guid>().FirstOrDefault();
+            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept))
+            {
+                return returnType.IsInstanceOfType(kept) ? kept : AsLongForm(kept, returnType) ?? DefaultOf(returnType);
             }
 
             return DefaultOf(returnType);
@@ -125,7 +133,7 @@ namespace StandInServer
                     }
 
                     _kept[item.Id] = item;
-                    return returnType.IsInstanceOfType(item) ? item : null;
+                    return returnType.IsInstanceOfType(item) ? item : returnType == typeof(Guid) ? (object)item.Id : null;
                 case null:
                     return null;
             }
@@ -156,7 +164,14 @@ namespace StandInServer
                 return returnType.IsInstanceOfType(arg) ? arg : null;
             }
 
-            return null;
+            // A "long" form (e.g. ScanLong) carries the object to keep in a property.
+            object keptPart = null;
+            foreach (var property in type.GetProperties().Where(p => typeof(IObjectBase).IsAssignableFrom(p.PropertyType)))
+            {
+                keptPart = Keep(property.GetValue(arg), returnType) ?? keptPart;
+            }
+
+            return keptPart;
         }
 
         private void Forget(object arg)
@@ -199,7 +214,7 @@ namespace StandInServer
             }
 
             var ids = args.OfType<IEnumerable<Guid>>().FirstOrDefault()?.ToList();
-            var items = _kept.Values.Where(elementType.IsInstanceOfType)
+            var items = _kept.Values.Select(item => elementType.IsInstanceOfType(item) ? item : AsListView(item, elementType)).Where(item => item != null)
                 .Where(item => ids == null || ids.Contains(((IObjectBase)item).Id)).ToList();
             var total = items.Count;
             var page = args.OfType<PageSortFilter>().FirstOrDefault();
@@ -234,6 +249,46 @@ namespace StandInServer
             }
 
             return result;
+        }
+
+        /// <summary>The "long" form (e.g. EmailLong) that carries a kept object (an Email) in a property; else null.</summary>
+        private static object AsLongForm(object kept, Type longType)
+        {
+            var part = longType.GetProperties().FirstOrDefault(p => p.CanWrite && p.PropertyType == kept.GetType());
+            if (part == null || longType.GetConstructor(Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+
+            var longForm = Activator.CreateInstance(longType);
+            part.SetValue(longForm, kept);
+            if (longForm is IObjectBase withId)
+            {
+                withId.Id = ((IObjectBase)kept).Id;
+            }
+
+            return longForm;
+        }
+
+        /// <summary>The list view (e.g. OpportunityListView) of a kept entity (an Opportunity): its like-named properties; else null.</summary>
+        private static object AsListView(object entity, Type listViewType)
+        {
+            if (listViewType.Name != entity.GetType().Name + "ListView" || listViewType.GetConstructor(Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+
+            var view = Activator.CreateInstance(listViewType);
+            foreach (var property in listViewType.GetProperties().Where(p => p.CanWrite))
+            {
+                var source = entity.GetType().GetProperty(property.Name);
+                if (source != null && property.PropertyType.IsAssignableFrom(source.PropertyType))
+                {
+                    property.SetValue(view, source.GetValue(entity));
+                }
+            }
+
+            return view;
         }
 
         private static Type ElementTypeOf(Type type, out bool isListResponse)

@@ -1,10 +1,11 @@
 // Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update, refresh keep an object in memory by
-// its Id (a save that returns a Guid gives the Id; an object without an Id is a setting, the one of its type that a
-// get without arguments reads); get, read find it; lists give the kept objects of the asked type, or rows of that type
-// with the Ids of what was kept in another shape (list view, short, owner, long), and maps by Id (paged where a
-// PageSortFilter is given, which is written out, sent as a file with LargeQueryException when longer than the limit);
-// delete removes; Begin… gives a request id whose progress moves over a few polls before End… gives the result;
-// anything else answers the empty or default value.
+// its Id (a save that returns a Guid gives the Id; a "long" form such as ScanLong keeps the object it carries; an object
+// without an Id is a setting, the one of its type that a get without arguments reads); get, read find it (also in its
+// long form, e.g. EmailLong; a Get without arguments finds the one kept object of its type); lists give the kept objects
+// of the asked type, or rows of that type made from what was kept in another shape (list view, short, owner, long: the
+// same Ids and like-named properties), and maps by Id (paged where a PageSortFilter is given, which is written out,
+// sent as a file with LargeQueryException when longer than the limit); delete removes; Begin… gives a request id whose
+// progress moves over a few polls before End… gives the result; anything else answers the empty or default value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -119,10 +120,16 @@ namespace StandInServer
                 return setting;
             }
 
-            var id = args.OfType<Guid>().FirstOrDefault();
-            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && returnType.IsInstanceOfType(kept))
+            if (name == "Get" && args.Length == 0)
             {
-                return kept;
+                // A one-of-a-kind object (e.g. the invoice company) is read without an Id.
+                return _kept.Values.LastOrDefault(returnType.IsInstanceOfType) ?? DefaultOf(returnType);
+            }
+
+            var id = args.OfType<Guid>().FirstOrDefault();
+            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept))
+            {
+                return returnType.IsInstanceOfType(kept) ? kept : AsLongForm(kept, returnType) ?? DefaultOf(returnType);
             }
 
             return DefaultOf(returnType);
@@ -173,6 +180,19 @@ namespace StandInServer
                 }
 
                 return returnType.IsInstanceOfType(arg) ? arg : null;
+            }
+
+            // A "long" form (e.g. ScanLong) carries the object to keep in a property.
+            var parts = type.GetProperties().Where(p => typeof(IObjectBase).IsAssignableFrom(p.PropertyType)).ToList();
+            if (parts.Count > 0)
+            {
+                object keptPart = null;
+                foreach (var property in parts)
+                {
+                    keptPart = Keep(property.GetValue(arg), returnType) ?? keptPart;
+                }
+
+                return keptPart;
             }
 
             // Anything else without an Id (e.g. note settings) is a setting: the one kept of its type.
@@ -232,15 +252,10 @@ namespace StandInServer
 
             var ids = args.OfType<IEnumerable<Guid>>().FirstOrDefault()?.ToList();
             var kept = _kept.Values.Where(elementType.IsInstanceOfType).ToList();
-            if (kept.Count == 0 && typeof(IObjectBase).IsAssignableFrom(elementType) && !elementType.IsAbstract && elementType.GetConstructor(Type.EmptyTypes) != null)
+            if (kept.Count == 0)
             {
                 // Rows of another shape (list view, short, owner, long) of what was kept: the same Ids.
-                kept = _kept.Values.Where(item => Stem(item.GetType()) == Stem(elementType)).Select(item =>
-                {
-                    var row = (IObjectBase)Activator.CreateInstance(elementType);
-                    row.Id = ((IObjectBase)item).Id;
-                    return (object)row;
-                }).ToList();
+                kept = _kept.Values.Select(item => AsRow(item, elementType)).Where(row => row != null).ToList();
             }
 
             var items = kept
@@ -300,6 +315,46 @@ namespace StandInServer
         private static string Stem(Type type)
         {
             return Regex.Replace(type.Name, "(ListView|Long|Short|Owner)$", string.Empty);
+        }
+
+        /// <summary>The "long" form (e.g. EmailLong) that carries a kept object (an Email) in a property; else null.</summary>
+        private static object AsLongForm(object kept, Type longType)
+        {
+            var part = longType.GetProperties().FirstOrDefault(p => p.CanWrite && p.PropertyType == kept.GetType());
+            if (part == null || longType.GetConstructor(Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+
+            var longForm = Activator.CreateInstance(longType);
+            part.SetValue(longForm, kept);
+            if (longForm is IObjectBase withId)
+            {
+                withId.Id = ((IObjectBase)kept).Id;
+            }
+
+            return longForm;
+        }
+
+        /// <summary>A row of another shape (e.g. OpportunityListView) of a kept object (an Opportunity): its Id and like-named properties; else null.</summary>
+        private static object AsRow(object kept, Type rowType)
+        {
+            if (Stem(kept.GetType()) != Stem(rowType) || !typeof(IObjectBase).IsAssignableFrom(rowType) || rowType.IsAbstract || rowType.GetConstructor(Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+
+            var row = Activator.CreateInstance(rowType);
+            foreach (var property in rowType.GetProperties().Where(p => p.CanWrite))
+            {
+                var source = kept.GetType().GetProperty(property.Name);
+                if (source != null && property.PropertyType.IsAssignableFrom(source.PropertyType))
+                {
+                    property.SetValue(row, source.GetValue(kept));
+                }
+            }
+
+            return row;
         }
 
         private static Type ElementTypeOf(Type type, out bool isListResponse)

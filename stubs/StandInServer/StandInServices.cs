@@ -1,6 +1,8 @@
-// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update keep an object in memory by its Id;
-// get, read find it; lists give the kept objects of the asked type (paged where a PageSortFilter is given, sent as a
-// file with LargeQueryException when longer than the limit); delete removes; Begin… gives a request id whose progress
+// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update, sync keep an object in memory by its Id
+// (a parameter named delete… names what to remove); get, read find it by Id (or an Entity's Id), or by key: the properties
+// named as the call's string parameters; a kept entity also answers as its …ListView, …Short or …Long row; lists give
+// the kept objects of the asked type (paged where a PageSortFilter is given, sent as a file with LargeQueryException when
+// longer than the limit); delete removes (by key where the call takes strings); Begin… gives a request id whose progress
 // moves over a few polls before End… gives the result; anything else answers the empty or default value.
 using System;
 using System.Collections;
@@ -73,12 +75,19 @@ namespace StandInServer
                 return Progress(progressRequestId, returnType);
             }
 
-            if (IsOneOf(name, "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create"))
+            if (IsOneOf(name, "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create", "Sync"))
             {
                 object saved = null;
-                foreach (var arg in args)
+                var parameters = method.GetParameters();
+                for (var i = 0; i < args.Length; i++)
                 {
-                    saved = Keep(arg, returnType) ?? saved;
+                    if (parameters[i].Name.StartsWith("delete"))
+                    {
+                        Forget(args[i]);
+                        continue;
+                    }
+
+                    saved = Keep(args[i], returnType) ?? saved;
                 }
 
                 return saved ?? DefaultOf(returnType);
@@ -86,7 +95,7 @@ namespace StandInServer
 
             if (IsOneOf(name, "Delete", "Remove"))
             {
-                foreach (var arg in args)
+                foreach (var arg in method.GetParameters().Any(parameter => parameter.ParameterType == typeof(string)) ? KeptByKey(typeof(object), method, args) : args.ToList())
                 {
                     Forget(arg);
                 }
@@ -100,13 +109,13 @@ namespace StandInServer
                 return list;
             }
 
-            var id = args.OfType<Guid>().FirstOrDefault();
-            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && returnType.IsInstanceOfType(kept))
+            var id = args.OfType<Guid>().Concat(args.OfType<Entity>().Select(entity => entity.Id)).FirstOrDefault();
+            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && Shaped(returnType, kept) is object found)
             {
-                return kept;
+                return found;
             }
 
-            return DefaultOf(returnType);
+            return KeptByKey(returnType, method, args).FirstOrDefault() ?? DefaultOf(returnType);
         }
 
         private static bool IsOneOf(string name, params string[] verbs)
@@ -125,7 +134,7 @@ namespace StandInServer
                     }
 
                     _kept[item.Id] = item;
-                    return returnType.IsInstanceOfType(item) ? item : null;
+                    return returnType.IsInstanceOfType(item) ? item : returnType == typeof(Guid) ? (object)item.Id : null;
                 case null:
                     return null;
             }
@@ -199,7 +208,7 @@ namespace StandInServer
             }
 
             var ids = args.OfType<IEnumerable<Guid>>().FirstOrDefault()?.ToList();
-            var items = _kept.Values.Where(elementType.IsInstanceOfType)
+            var items = _kept.Values.Select(item => Shaped(elementType, item)).Where(item => item != null)
                 .Where(item => ids == null || ids.Contains(((IObjectBase)item).Id)).ToList();
             var total = items.Count;
             var page = args.OfType<PageSortFilter>().FirstOrDefault();
@@ -234,6 +243,44 @@ namespace StandInServer
             }
 
             return result;
+        }
+
+        /// <summary>The kept objects of a type whose properties named as the call's string parameters hold its values (a read or delete by key).</summary>
+        private List<object> KeptByKey(Type type, MethodInfo method, object[] args)
+        {
+            var keys = method.GetParameters().Where(parameter => parameter.ParameterType == typeof(string)).ToList();
+            return _kept.Values.Where(item => keys.Count > 0 && type.IsInstanceOfType(item) && keys.All(key =>
+                Equals(item.GetType().GetProperty(key.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(item), args[key.Position]))).ToList();
+        }
+
+        /// <summary>
+        /// A kept object as the asked type: itself, or the same row in another shape (an entity and its …ListView, …Short or …Long):
+        /// a new object of that type with the same Id and the values of its same-named properties.
+        /// </summary>
+        private static object Shaped(Type type, object item)
+        {
+            if (type.IsInstanceOfType(item))
+            {
+                return item;
+            }
+
+            var name = item.GetType().Name;
+            if (!new[] { "ListView", "Short", "Long" }.Any(shape => type.Name == name + shape || name == type.Name + shape) || type.GetConstructor(Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+
+            var shaped = Activator.CreateInstance(type);
+            foreach (var property in type.GetProperties().Where(property => property.CanWrite))
+            {
+                var from = item.GetType().GetProperty(property.Name);
+                if (from != null && property.PropertyType.IsAssignableFrom(from.PropertyType))
+                {
+                    property.SetValue(shaped, from.GetValue(item));
+                }
+            }
+
+            return shaped;
         }
 
         private static Type ElementTypeOf(Type type, out bool isListResponse)

@@ -27,7 +27,11 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             ChannelServices.RegisterChannel(new TcpClientChannel(new Hashtable { ["name"] = "tests" }, new GenuineClientChannelSinkProvider()), false);
         }
 
-        public StandIn(int largeResultLimit = 5)
+        public StandIn() : this(5)
+        {
+        }
+
+        internal StandIn(int largeResultLimit)
         {
             Port = FreePort();
             FilesFolder = Path.Combine(Path.GetTempPath(), "peldebex-standin-" + Guid.NewGuid().ToString("N"));

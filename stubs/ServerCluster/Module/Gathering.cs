@@ -10,6 +10,10 @@ namespace PELDEBEX.ServerCluster.Module
     [Serializable]
     public class Gathering : EntityBase, IBinaryObjectCount
     {
+        public Gathering()
+        {
+        }
+
         public Gathering(GatheringListView gatheringListView)
         {
             Id = gatheringListView.Id;

@@ -8,6 +8,10 @@ namespace PELDEBEX.ServerCluster.Module
     [Serializable]
     public class GatheringListView : ObjectBase
     {
+        public GatheringListView()
+        {
+        }
+
         public GatheringListView(Gathering gathering)
         {
             Id = gathering.Id;

@@ -7,5 +7,6 @@ namespace PELDEBEX.ServerCluster.Module
     [Serializable]
     public class GoogleAccount : AccountBase
     {
+        public string EmailAddress { get; set; }
     }
 }

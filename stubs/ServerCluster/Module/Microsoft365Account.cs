@@ -7,5 +7,6 @@ namespace PELDEBEX.ServerCluster.Module
     [Serializable]
     public class Microsoft365Account : AccountBase
     {
+        public string EmailAddress { get; set; }
     }
 }

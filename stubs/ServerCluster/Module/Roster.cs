@@ -10,6 +10,10 @@ namespace PELDEBEX.ServerCluster.Module
     [Serializable]
     public class Roster : EntityBase, IBinaryObjectCount
     {
+        public Roster()
+        {
+        }
+
         public Roster(RosterListView rosterListView)
         {
             Id = rosterListView.Id;

@@ -8,6 +8,10 @@ namespace PELDEBEX.ServerCluster.Module
     [Serializable]
     public class RosterListView : ObjectBase
     {
+        public RosterListView()
+        {
+        }
+
         public RosterListView(Roster roster)
         {
             Id = roster.Id;

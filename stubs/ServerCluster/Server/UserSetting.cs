@@ -8,5 +8,8 @@ namespace PELDEBEX.ServerCluster.Server
     [Serializable]
     public class UserSetting : ObjectBase
     {
+        public string Key { get; set; }
+
+        public string Value { get; set; }
     }
 }

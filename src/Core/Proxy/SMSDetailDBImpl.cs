@@ -42,7 +42,8 @@ namespace PELDEBEX.Client.Access.Proxy
             }
             catch(LargeQueryException ex)
             {
-                return _largeQueryTransferImpl.GetObject<ListResponse<SMSDetail>>(ex.Message);
+                var result = _largeQueryTransferImpl.GetObject<ListResponse<SMSDetail>>(ex.Message);
+                return new ListResponse<SMSDetail>(result.Data.Reverse().ToList(), result.Total);
             }
         }
 

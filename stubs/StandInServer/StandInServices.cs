@@ -1,11 +1,13 @@
-// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update, refresh keep an object in memory by
-// its Id (a save that returns a Guid gives the Id; a "long" form such as ScanLong keeps the object it carries; an object
-// without an Id is a setting, the one of its type that a get without arguments reads); get, read find it (also in its
-// long form, e.g. EmailLong; a Get without arguments finds the one kept object of its type); lists give the kept objects
-// of the asked type, or rows of that type made from what was kept in another shape (list view, short, owner, long: the
-// same Ids and like-named properties), and maps by Id (paged where a PageSortFilter is given, which is written out,
-// sent as a file with LargeQueryException when longer than the limit); delete removes; Begin… gives a request id whose
-// progress moves over a few polls before End… gives the result; anything else answers the empty or default value.
+// Part of the stand-in PELDEBEX server: its plain behaviour. Save, insert, update, refresh, sync keep an object in memory
+// by its Id (a save that returns a Guid gives the Id; a parameter named delete… names what to remove; a "long" form such
+// as ScanLong keeps the object it carries; an object without an Id is a setting, the one of its type that a get without
+// arguments reads); get, read find it by Id (or an Entity's Id), or by key: the properties named as the call's string
+// parameters (a Get without arguments finds the one kept object of its type); a kept object also answers as its
+// …ListView, …Short, …Owner or …Long row (the same Id and like-named properties) or as the long form that carries it
+// (e.g. EmailLong); lists give the kept objects of the asked type, or those rows, and maps by Id (paged where a
+// PageSortFilter is given, which is written out, sent as a file with LargeQueryException when longer than the limit);
+// delete removes (by key where the call takes strings); Begin… gives a request id whose progress moves over a few polls
+// before End… gives the result; anything else answers the empty or default value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -88,12 +90,19 @@ namespace StandInServer
                 return Progress(progressRequestId, returnType);
             }
 
-            if (IsOneOf(name, "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create", "Refresh"))
+            if (IsOneOf(name, "Save", "Insert", "Update", "SaveOrUpdate", "Add", "Create", "Refresh", "Sync"))
             {
                 object saved = null;
-                foreach (var arg in args)
+                var parameters = method.GetParameters();
+                for (var i = 0; i < args.Length; i++)
                 {
-                    saved = Keep(arg, returnType) ?? saved;
+                    if (parameters[i].Name.StartsWith("delete"))
+                    {
+                        Forget(args[i]);
+                        continue;
+                    }
+
+                    saved = Keep(args[i], returnType) ?? saved;
                 }
 
                 return saved ?? DefaultOf(returnType);
@@ -101,7 +110,7 @@ namespace StandInServer
 
             if (IsOneOf(name, "Delete", "Remove"))
             {
-                foreach (var arg in args)
+                foreach (var arg in method.GetParameters().Any(parameter => parameter.ParameterType == typeof(string)) ? KeptByKey(typeof(object), method, args) : args.ToList())
                 {
                     Forget(arg);
                 }
@@ -126,13 +135,13 @@ namespace StandInServer
                 return _kept.Values.LastOrDefault(returnType.IsInstanceOfType) ?? DefaultOf(returnType);
             }
 
-            var id = args.OfType<Guid>().FirstOrDefault();
-            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept))
+            var id = args.OfType<Guid>().Concat(args.OfType<Entity>().Select(entity => entity.Id)).FirstOrDefault();
+            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && (Shaped(returnType, kept) ?? AsLongForm(kept, returnType)) is object found)
             {
-                return returnType.IsInstanceOfType(kept) ? kept : AsLongForm(kept, returnType) ?? DefaultOf(returnType);
+                return found;
             }
 
-            return DefaultOf(returnType);
+            return KeptByKey(returnType, method, args).FirstOrDefault() ?? DefaultOf(returnType);
         }
 
         private static bool IsOneOf(string name, params string[] verbs)
@@ -255,11 +264,11 @@ namespace StandInServer
             if (kept.Count == 0)
             {
                 // Rows of another shape (list view, short, owner, long) of what was kept: the same Ids.
-                kept = _kept.Values.Select(item => AsRow(item, elementType)).Where(row => row != null).ToList();
+                kept = _kept.Values.Select(item => Shaped(elementType, item)).Where(row => row != null).ToList();
             }
 
             var items = kept
-                .Where(item => ids == null || ids.Contains(((IObjectBase)item).Id)).ToList();
+                .Where(item => ids == null || item is IObjectBase row && ids.Contains(row.Id)).ToList();
             var total = items.Count;
             var page = args.OfType<PageSortFilter>().FirstOrDefault();
             if (page != null)
@@ -317,6 +326,14 @@ namespace StandInServer
             return Regex.Replace(type.Name, "(ListView|Long|Short|Owner)$", string.Empty);
         }
 
+        /// <summary>The kept objects of a type whose properties named as the call's string parameters hold its values (a read or delete by key).</summary>
+        private List<object> KeptByKey(Type type, MethodInfo method, object[] args)
+        {
+            var keys = method.GetParameters().Where(parameter => parameter.ParameterType == typeof(string)).ToList();
+            return _kept.Values.Where(item => keys.Count > 0 && type.IsInstanceOfType(item) && keys.All(key =>
+                Equals(item.GetType().GetProperty(key.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(item), args[key.Position]))).ToList();
+        }
+
         /// <summary>The "long" form (e.g. EmailLong) that carries a kept object (an Email) in a property; else null.</summary>
         private static object AsLongForm(object kept, Type longType)
         {
@@ -336,25 +353,33 @@ namespace StandInServer
             return longForm;
         }
 
-        /// <summary>A row of another shape (e.g. OpportunityListView) of a kept object (an Opportunity): its Id and like-named properties; else null.</summary>
-        private static object AsRow(object kept, Type rowType)
+        /// <summary>
+        /// A kept object as the asked type: itself, or the same row in another shape (an entity and its …ListView, …Short,
+        /// …Owner or …Long): a new object of that type with the same Id and the values of its same-named properties; else null.
+        /// </summary>
+        private static object Shaped(Type type, object item)
         {
-            if (Stem(kept.GetType()) != Stem(rowType) || !typeof(IObjectBase).IsAssignableFrom(rowType) || rowType.IsAbstract || rowType.GetConstructor(Type.EmptyTypes) == null)
+            if (type.IsInstanceOfType(item))
+            {
+                return item;
+            }
+
+            if (Stem(item.GetType()) != Stem(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null)
             {
                 return null;
             }
 
-            var row = Activator.CreateInstance(rowType);
-            foreach (var property in rowType.GetProperties().Where(p => p.CanWrite))
+            var shaped = Activator.CreateInstance(type);
+            foreach (var property in type.GetProperties().Where(property => property.CanWrite))
             {
-                var source = kept.GetType().GetProperty(property.Name);
-                if (source != null && property.PropertyType.IsAssignableFrom(source.PropertyType))
+                var from = item.GetType().GetProperty(property.Name);
+                if (from != null && property.PropertyType.IsAssignableFrom(from.PropertyType))
                 {
-                    property.SetValue(row, source.GetValue(kept));
+                    property.SetValue(shaped, from.GetValue(item));
                 }
             }
 
-            return row;
+            return shaped;
         }
 
         private static Type ElementTypeOf(Type type, out bool isListResponse)

@@ -136,7 +136,7 @@ namespace StandInServer
             }
 
             var id = args.OfType<Guid>().Concat(args.OfType<Entity>().Select(entity => entity.Id)).FirstOrDefault();
-            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && (Shaped(returnType, kept) ?? AsLongForm(kept, returnType)) is object found)
+            if (id != Guid.Empty && _kept.TryGetValue(id, out var kept) && (returnType.IsInstanceOfType(kept) ? kept : AsLongForm(kept, returnType) ?? Shaped(returnType, kept)) is object found)
             {
                 return found;
             }
@@ -159,7 +159,16 @@ namespace StandInServer
                         item.Id = Guid.NewGuid();
                     }
 
-                    _kept[item.Id] = item;
+                    if (_kept.TryGetValue(item.Id, out var fuller) && Regex.IsMatch(item.GetType().Name, "(ListView|Short|Owner)$") && Stem(fuller.GetType()) == Stem(item.GetType()))
+                    {
+                        // A row of a kept entity (e.g. a roster's list view) updates the entity, which stays kept whole.
+                        CopyLikeNamed(item, fuller);
+                    }
+                    else
+                    {
+                        _kept[item.Id] = item;
+                    }
+
                     return returnType == typeof(Guid) ? item.Id : returnType.IsInstanceOfType(item) ? item : (object)null;
                 case null:
                     return null;
@@ -369,17 +378,22 @@ namespace StandInServer
                 return null;
             }
 
-            var shaped = Activator.CreateInstance(type);
-            foreach (var property in type.GetProperties().Where(property => property.CanWrite))
+            return CopyLikeNamed(item, Activator.CreateInstance(type));
+        }
+
+        /// <summary>Copies the values of the like-named properties of one object into another.</summary>
+        private static object CopyLikeNamed(object from, object to)
+        {
+            foreach (var property in to.GetType().GetProperties().Where(property => property.CanWrite))
             {
-                var from = item.GetType().GetProperty(property.Name);
-                if (from != null && property.PropertyType.IsAssignableFrom(from.PropertyType))
+                var source = from.GetType().GetProperty(property.Name);
+                if (source != null && property.PropertyType.IsAssignableFrom(source.PropertyType))
                 {
-                    property.SetValue(shaped, from.GetValue(item));
+                    property.SetValue(to, source.GetValue(from));
                 }
             }
 
-            return shaped;
+            return to;
         }
 
         private static Type ElementTypeOf(Type type, out bool isListResponse)

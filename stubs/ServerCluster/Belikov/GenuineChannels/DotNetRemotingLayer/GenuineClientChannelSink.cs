@@ -51,7 +51,8 @@ namespace Belikov.GenuineChannels.DotNetRemotingLayer
             }
 
             var exception = (reply as IMethodReturnMessage)?.Exception;
-            if (exception is SocketException || exception is IOException || exception is RemotingException)
+            // A broken connection, not an error that the server sent back (such as a FileNotFoundException).
+            if (exception is SocketException || exception?.GetType() == typeof(IOException) || exception?.GetType() == typeof(RemotingException))
             {
                 if (SessionManager.Instance.ReportBroken(_urlHead))
                 {

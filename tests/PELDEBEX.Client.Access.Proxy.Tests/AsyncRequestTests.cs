@@ -12,14 +12,6 @@ using Xunit;
 
 namespace PELDEBEX.Client.Access.Proxy.Tests
 {
-    /// <summary>One stand-in per test class (xunit can't fill StandIn's optional argument itself).</summary>
-    public sealed class StandInForRequests : IDisposable
-    {
-        public StandIn Server { get; } = new StandIn();
-
-        public void Dispose() => Server.Dispose();
-    }
-
     /// <summary>Keeps each progress the request reports, as it comes.</summary>
     public sealed class SeenProgress : IProgress<AsyncRequestProgress>
     {
@@ -34,13 +26,13 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         }
     }
 
-    public class SearchTests : IClassFixture<StandInForRequests>
+    public class SearchTests : IClassFixture<StandIn>
     {
         private readonly string _baseUrl;
 
-        public SearchTests(StandInForRequests standIn)
+        public SearchTests(StandIn standIn)
         {
-            _baseUrl = standIn.Server.PointGlobalAtIt();
+            _baseUrl = standIn.PointGlobalAtIt();
         }
 
         [Fact]
@@ -66,13 +58,13 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         }
     }
 
-    public class ReportTests : IClassFixture<StandInForRequests>
+    public class ReportTests : IClassFixture<StandIn>
     {
         private readonly string _baseUrl;
 
-        public ReportTests(StandInForRequests standIn)
+        public ReportTests(StandIn standIn)
         {
-            _baseUrl = standIn.Server.PointGlobalAtIt();
+            _baseUrl = standIn.PointGlobalAtIt();
         }
 
         [Fact]
@@ -160,14 +152,14 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         }
     }
 
-    public class LargeResultTests : IClassFixture<StandInForRequests>
+    public class LargeResultTests : IClassFixture<StandIn>
     {
         private readonly StandIn _server;
         private readonly string _baseUrl;
 
-        public LargeResultTests(StandInForRequests standIn)
+        public LargeResultTests(StandIn standIn)
         {
-            _server = standIn.Server;
+            _server = standIn;
             _baseUrl = _server.PointGlobalAtIt();
         }
 

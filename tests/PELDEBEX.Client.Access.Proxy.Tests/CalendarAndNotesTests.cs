@@ -9,13 +9,13 @@ using Xunit;
 
 namespace PELDEBEX.Client.Access.Proxy.Tests
 {
-    public class CalendarAndNotesTests : IClassFixture<StandInPerClass>
+    public class CalendarAndNotesTests : IClassFixture<StandIn>
     {
         private readonly string _baseUrl;
 
-        public CalendarAndNotesTests(StandInPerClass fixture)
+        public CalendarAndNotesTests(StandIn fixture)
         {
-            _baseUrl = fixture.Server.PointGlobalAtIt();
+            _baseUrl = fixture.PointGlobalAtIt();
         }
 
         [Fact]
@@ -47,7 +47,7 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             settings.SaveOrUpdate(new NoteSettings { NewNoteOnTop = true });
             Assert.True(settings.Get().NewNoteOnTop);
             var types = new NoteTypeDBImpl(_baseUrl);
-            UpdateBagJob.Run<NoteType>(types.Update, types.LoadAll);
+            ServiceRounds.UpdateBag<NoteType>(types.Update, types.LoadAll);
 
             var notes = new NoteDBImpl(_baseUrl);
             var first = notes.SaveOrUpdate(new Note { NewHtml = "<html><body>first call</body></html>" });

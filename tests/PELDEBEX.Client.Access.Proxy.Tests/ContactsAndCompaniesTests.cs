@@ -12,14 +12,14 @@ using Xunit;
 
 namespace PELDEBEX.Client.Access.Proxy.Tests
 {
-    public class ContactsAndCompaniesTests : IClassFixture<StandInPerClass>
+    public class ContactsAndCompaniesTests : IClassFixture<StandIn>
     {
         private readonly string _baseUrl;
         private readonly Entity _contact = new Entity(EntityType.Contact, Guid.NewGuid());
 
-        public ContactsAndCompaniesTests(StandInPerClass fixture)
+        public ContactsAndCompaniesTests(StandIn fixture)
         {
-            _baseUrl = fixture.Server.PointGlobalAtIt();
+            _baseUrl = fixture.PointGlobalAtIt();
         }
 
         [Fact]
@@ -55,9 +55,9 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             Assert.Single(companies.LoadAllCompaniesByUserId(Guid.Empty));
 
             var contactMetas = new ContactMetaDBImpl(_baseUrl);
-            UpdateBagJob.Run<ContactMeta>(contactMetas.Update, contactMetas.LoadAll);
+            ServiceRounds.UpdateBag<ContactMeta>(contactMetas.Update, contactMetas.LoadAll);
             var companyMetas = new CompanyMetaDBImpl(_baseUrl);
-            UpdateBagJob.Run<CompanyMeta>(companyMetas.Update, companyMetas.LoadAll);
+            ServiceRounds.UpdateBag<CompanyMeta>(companyMetas.Update, companyMetas.LoadAll);
         }
 
         [Fact]

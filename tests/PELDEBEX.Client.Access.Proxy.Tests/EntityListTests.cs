@@ -8,7 +8,7 @@ using Xunit;
 namespace PELDEBEX.Client.Access.Proxy.Tests
 {
     /// <summary>The shared bases of the proxies (EntityDBImpl, ObjectDBImpl, BaseProxyImpl) and the task lists that build their own pages.</summary>
-    public class EntityListTests : IClassFixture<StandInPerClass>
+    public class EntityListTests : IClassFixture<StandIn>
     {
         private static readonly DateTime From = new DateTime(2024, 1, 2, 3, 4, 5, 6, DateTimeKind.Utc);
         private static readonly string Dates = $"DueDate {FilterOperation.GreaterThanEqual} 2024-01-02 03:04:05.006, DueDate {FilterOperation.LessThanEqual} 2024-02-01 03:04:05.006";
@@ -17,9 +17,9 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         private readonly TaskDBImpl _tasks;
         private readonly Entity _owner = new Entity(EntityType.Contact, Guid.NewGuid());
 
-        public EntityListTests(StandInPerClass fixture)
+        public EntityListTests(StandIn fixture)
         {
-            _server = fixture.Server;
+            _server = fixture;
             _tasks = new TaskDBImpl(_server.PointGlobalAtIt());
         }
 

@@ -7,13 +7,13 @@ using Xunit;
 
 namespace PELDEBEX.Client.Access.Proxy.Tests
 {
-    public class ProjectsTests : IClassFixture<StandInPerClass>
+    public class ProjectsTests : IClassFixture<StandIn>
     {
         private readonly string _baseUrl;
 
-        public ProjectsTests(StandInPerClass fixture)
+        public ProjectsTests(StandIn fixture)
         {
-            _baseUrl = fixture.Server.PointGlobalAtIt();
+            _baseUrl = fixture.PointGlobalAtIt();
         }
 
         [Fact]
@@ -29,7 +29,7 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             Assert.Null(projects.Read(second.Id));
 
             var metas = new ProjectMetaDBImpl(_baseUrl);
-            UpdateBagJob.Run<ProjectMeta>(metas.Update, metas.LoadAll);
+            ServiceRounds.UpdateBag<ProjectMeta>(metas.Update, metas.LoadAll);
         }
 
         [Fact]
@@ -42,7 +42,7 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             Assert.Equal(property, properties.LoadAll().Single().Value.Id);
 
             var types = new ProjectTypeDBImpl(_baseUrl);
-            UpdateBagJob.Run<ProjectType>(types.Update, types.LoadAll);
+            ServiceRounds.UpdateBag<ProjectType>(types.Update, types.LoadAll);
             var type = types.Save(new ProjectType());
             types.Update(new ProjectType { Id = type });
             types.Delete(type);

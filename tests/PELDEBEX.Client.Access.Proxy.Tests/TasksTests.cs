@@ -9,13 +9,13 @@ using Xunit;
 
 namespace PELDEBEX.Client.Access.Proxy.Tests
 {
-    public class TasksTests : IClassFixture<StandInPerClass>
+    public class TasksTests : IClassFixture<StandIn>
     {
         private readonly string _baseUrl;
 
-        public TasksTests(StandInPerClass fixture)
+        public TasksTests(StandIn fixture)
         {
-            _baseUrl = fixture.Server.PointGlobalAtIt();
+            _baseUrl = fixture.PointGlobalAtIt();
         }
 
         [Fact]
@@ -37,13 +37,13 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         public void MetasStatusesPrioritiesAndTypesOfTasksGoThroughUpdateBags()
         {
             var metas = new TaskMetaDBImpl(_baseUrl);
-            UpdateBagJob.Run<TaskMeta>(metas.Update, metas.LoadAll);
+            ServiceRounds.UpdateBag<TaskMeta>(metas.Update, metas.LoadAll);
             var statuses = new TaskStatusDBImpl(_baseUrl);
-            UpdateBagJob.Run<TaskStatus>(statuses.Update, statuses.LoadAll);
+            ServiceRounds.UpdateBag<TaskStatus>(statuses.Update, statuses.LoadAll);
             var priorities = new TaskPriorityDBImpl(_baseUrl);
-            UpdateBagJob.Run<TaskPriority>(priorities.Update, priorities.LoadAll);
+            ServiceRounds.UpdateBag<TaskPriority>(priorities.Update, priorities.LoadAll);
             var types = new TaskTypeDBImpl(_baseUrl);
-            UpdateBagJob.Run<TaskType>(types.Update, types.LoadAll);
+            ServiceRounds.UpdateBag<TaskType>(types.Update, types.LoadAll);
         }
 
         [Fact]

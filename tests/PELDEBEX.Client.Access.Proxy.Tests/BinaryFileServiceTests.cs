@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using PELDEBEX.ServerCluster.Module;
 using PELDEBEX.ServerCluster.Object;
 using Xunit;
 
@@ -31,11 +33,13 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             return file;
         }
 
-        private ServerFile OnServerOnly(string name, byte value) => new ServerFile
+        private ServerFile OnServerOnly(string name, byte value)
         {
-            BinaryFileId = new BinaryFileTransferImpl(Global.Global.CurrentConnection.ConnectionBaseUrl)
-                .UploadFromClientToServer(new FileUploadArgs(null, BinaryFileUploadType.Photo, _standIn.NewFile(name, value))),
-        };
+            var file = new ServerFile();
+            file.RefreshServerFile(new BinaryFileTransferImpl(Global.Global.CurrentConnection.ConnectionBaseUrl)
+                .UploadFromClientToServer(new FileUploadArgs(null, BinaryFileUploadType.Photo, _standIn.NewFile(name, value))), null);
+            return file;
+        }
 
         [Fact]
         public void SavedFilesAreCachedAndTheCacheOutlivesTheService()
@@ -102,15 +106,29 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             Assert.Equal(new byte[] { 6 }, File.ReadAllBytes(file.FileFullPath));
         }
 
-        private class ServerFile : IServerFile
+        [Fact]
+        public void SignatureImagesOfEmailAccountsGoUpOnceAndComeDownIntoTheSignatureFolder()
         {
-            public Guid BinaryFileId { get; set; }
+            var accounts = new[] { new EmailAccount(), new EmailAccount(), new EmailAccount() };
+            accounts[0].SignatureServerFile.FileFullPath = _standIn.NewFile("first.png", 1);
+            accounts[1].SignatureServerFile.FileFullPath = _standIn.NewFile("second.png", 2);
+            var saved = NewAccountDB().Update(new UpdateBag<AccountBase> { AddList = accounts.ToList<AccountBase>() }).AddList.Cast<EmailAccount>().ToList();
+            Assert.All(saved.Take(2), account => Assert.NotEqual(Guid.Empty, account.SignatureServerFile.BinaryFileId));
+            Assert.Equal(Guid.Empty, saved[2].SignatureServerFile.BinaryFileId);
 
-            public string FileFullPath { get; set; }
+            // Another computer of the user: its file cache is empty, so LoadAll downloads the images.
+            Global.Global.FileTransferPath = Path.Combine(Global.Global.DataPath, "OtherCache");
+            var loaded = NewAccountDB().LoadAll(Guid.Empty, true).Cast<EmailAccount>().ToList();
+            var signatures = saved.Take(2).Select(account => loaded.Single(item => item.Id == account.Id).SignatureServerFile).ToList();
+            Assert.All(signatures, file => Assert.Equal(Path.Combine(Global.Global.UserPath, "EmailSignature"), Path.GetDirectoryName(file.FileFullPath)));
+            Assert.Equal(new byte[] { 1 }, File.ReadAllBytes(signatures[0].FileFullPath));
+            Assert.Equal(new byte[] { 2 }, File.ReadAllBytes(signatures[1].FileFullPath));
 
-            public ServerFileStatus GetServerFileStatus() => ServerFileStatus.Net;
-
-            public void RefreshServerFile(Guid binaryFileId, string fileFullPath) => (BinaryFileId, FileFullPath) = (binaryFileId, fileFullPath);
+            // Saved again, the downloaded images are not uploaded again.
+            NewAccountDB().Update(new UpdateBag<AccountBase> { UpdateList = loaded.ToList<AccountBase>() });
+            Assert.Equal(saved[0].SignatureServerFile.BinaryFileId, signatures[0].BinaryFileId);
         }
+
+        private static AccountDBImpl NewAccountDB() => new AccountDBImpl(Global.Global.CurrentConnection.ConnectionBaseUrl, NewService());
     }
 }

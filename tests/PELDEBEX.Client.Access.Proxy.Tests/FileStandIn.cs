@@ -17,6 +17,7 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             Global.Global.DataPath = Path.Combine(local, "Data");
             Global.Global.FileTransferPath = Path.Combine(local, "FileTransfer");
             Global.Global.CommentCachePath = Path.Combine(local, "CommentCache");
+            Global.Global.UserPath = Path.Combine(local, "User");
             return Server.PointGlobalAtIt();
         }
 
@@ -30,7 +31,7 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         public void Dispose()
         {
             Server.Dispose();
-            Global.Global.TempPath = Global.Global.DataPath = Global.Global.FileTransferPath = Global.Global.CommentCachePath = null;
+            Global.Global.TempPath = Global.Global.DataPath = Global.Global.FileTransferPath = Global.Global.CommentCachePath = Global.Global.UserPath = null;
             if (Directory.Exists(Folder))
             {
                 Directory.Delete(Folder, true);

@@ -9,7 +9,7 @@ using PELDEBEX.ServerCluster.Server;
 
 namespace PELDEBEX.Client.Global
 {
-    /// <summary>The client's state: the connection, the logged-in user and licence, the server settings read at log-in (each starts at the value Channel.ReLogin falls back on), and the local folders (under the system temp folder unless the host sets them; created on use).</summary>
+    /// <summary>The client's state: the connection, the logged-in user and licence, the server settings read at log-in (each starts at the value Channel.ReLogin falls back on), and the local folders (under the system temp folder unless the host sets them; created on use, the user folder with its EmailSignature folder).</summary>
     public static class Global
     {
         private static string _tempPath;
@@ -42,7 +42,7 @@ namespace PELDEBEX.Client.Global
 
         public static string FileTransferPath { get => Folder(ref _fileTransferPath, "FileTransfer"); set => _fileTransferPath = value; }
 
-        public static string UserPath { get => Folder(ref _userPath, "User"); set => _userPath = value; }
+        public static string UserPath { get => Folder(ref _userPath, "User", "EmailSignature"); set => _userPath = value; }
 
         public static string CommentCachePath { get => Folder(ref _commentCachePath, "CommentCache"); set => _commentCachePath = value; }
 
@@ -118,10 +118,10 @@ namespace PELDEBEX.Client.Global
 
         public static char ComboCustomFieldSeparatorChar { get; set; } = ',';
 
-        private static string Folder(ref string path, string name)
+        private static string Folder(ref string path, string name, string subfolder = "")
         {
             path ??= Path.Combine(Path.GetTempPath(), "PELDEBEX", name);
-            Directory.CreateDirectory(path);
+            Directory.CreateDirectory(Path.Combine(path, subfolder));
             return path;
         }
     }

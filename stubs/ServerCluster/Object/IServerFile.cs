@@ -5,6 +5,7 @@ namespace PELDEBEX.ServerCluster.Object
 {
     public enum ServerFileStatus
     {
+        None,
         Net,
         Delete,
     }

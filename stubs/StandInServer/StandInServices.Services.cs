@@ -2,7 +2,8 @@
 // password given on the command line (a sign-in stand-in); the user licence service always refuses (a licence server
 // stand-in: no licence); the catalog store keeps its Guid values by catalog and key; the file service keeps files by
 // name and binary files by Guid under the files folder; a document insert keeps the document and its first version
-// (the uploaded binary file); asynchronous requests report progress that moves over a few polls.
+// (the uploaded binary file); an update package is the file of its name in the files folder; a download test answers the
+// asked number of bytes; asynchronous requests report progress that moves over a few polls.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -71,6 +72,18 @@ namespace StandInServer
             {
                 answer = method.Name == nameof(IDocumentDB.Insert) ? KeepDocument((DocumentLong)args[1], (VersionRequest)args[2])
                     : _documents.TryGetValue((Guid)args[1], out var document) ? document : null;
+                return true;
+            }
+
+            if (method.Name == nameof(IAutoUpdateDB.GetPackagePath))
+            {
+                answer = File.Exists(PathOf((string)args[0])) ? (string)args[0] : null;
+                return true;
+            }
+
+            if (method.Name == nameof(IBandwidthTest.DownloadTest))
+            {
+                answer = new byte[(int)args[0]];
                 return true;
             }
 

@@ -5,7 +5,9 @@
 // parameters (a Get without arguments finds the one kept object of its type); a kept object also answers as its
 // …ListView, …Short, …Owner or …Long row (the same Id and like-named properties) or as the long form that carries it
 // (e.g. EmailLong); lists give the kept objects of the asked type, or those rows, and maps by Id (paged where a
-// PageSortFilter is given, which is written out, sent as a file with LargeQueryException when longer than the limit);
+// PageSortFilter is given, which is written out, sent as a file with LargeQueryException when longer than the limit:
+// rows with their own layout in that layout, except for the four methods whose readers read the plain serialized list,
+// LoadRecentProjectsByUserId, FindAllParticipantsFromProjectId, CategoriesFromParentId and LoadAllEntitiesByInvoiceId);
 // delete removes (by key where the call takes strings); Begin… gives a request id whose progress moves over a few polls
 // before End… gives the result; anything else answers the empty or default value.
 using System;
@@ -25,6 +27,7 @@ namespace StandInServer
 {
     public partial class StandInServices
     {
+        private static readonly string[] PlainLayoutLists = { "LoadRecentProjectsByUserId", "FindAllParticipantsFromProjectId", "CategoriesFromParentId", "LoadAllEntitiesByInvoiceId" };
         private readonly object _lock = new object();
         private readonly Dictionary<Guid, object> _kept = new Dictionary<Guid, object>();
         private readonly Dictionary<Guid, int> _pollsByRequest = new Dictionary<Guid, int>();
@@ -82,7 +85,7 @@ namespace StandInServer
             if (name.StartsWith("End") && args.Length > 0 && args[0] is Guid)
             {
                 _pollsByRequest.Remove((Guid)args[0]);
-                return AnswerList(returnType, args) ?? (returnType.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(returnType) : DefaultOf(returnType));
+                return AnswerList(returnType, args, name) ?? (returnType.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(returnType) : DefaultOf(returnType));
             }
 
             if (name == "GetProgress" && args.Length == 1 && args[0] is Guid progressRequestId)
@@ -118,7 +121,7 @@ namespace StandInServer
                 return DefaultOf(returnType);
             }
 
-            var list = AnswerList(returnType, args);
+            var list = AnswerList(returnType, args, name);
             if (list != null)
             {
                 return list;
@@ -253,7 +256,7 @@ namespace StandInServer
         }
 
         /// <summary>The kept objects of the element type of a list return type, or null when the return type is no list.</summary>
-        private object AnswerList(Type returnType, object[] args)
+        private object AnswerList(Type returnType, object[] args, string methodName)
         {
             if (returnType.IsGenericType && returnType.GetGenericTypeDefinition() == typeof(IDictionary<,>) && returnType.GetGenericArguments()[0] == typeof(Guid))
             {
@@ -310,7 +313,7 @@ namespace StandInServer
                 var fileName = Guid.NewGuid().ToString("N") + ".lq";
                 using (var file = File.Create(Path.Combine(_filesFolder, fileName)))
                 {
-                    if (!isListResponse && typeof(ICustomBinarySerializable).IsAssignableFrom(elementType))
+                    if (!isListResponse && typeof(ICustomBinarySerializable).IsAssignableFrom(elementType) && !PlainLayoutLists.Contains(methodName))
                     {
                         // The rows' own layout (see ICustomBinarySerializable): an Int32 count, then each row's Serialize data.
                         var writer = new BinaryWriter(file);

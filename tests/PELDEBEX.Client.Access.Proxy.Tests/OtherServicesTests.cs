@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using PELDEBEX.ServerCluster.Common;
 using PELDEBEX.ServerCluster.Core;
@@ -13,10 +14,12 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
 {
     public class OtherServicesTests : IClassFixture<StandIn>
     {
+        private readonly StandIn _standIn;
         private readonly string _baseUrl;
 
         public OtherServicesTests(StandIn standIn)
         {
+            _standIn = standIn;
             _baseUrl = standIn.PointGlobalAtIt();
         }
 
@@ -27,11 +30,13 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             var bandwidth = new BandwidthTestImpl(_baseUrl);
             bandwidth.PingTest();
             bandwidth.UploadTest(new byte[1024]);
-            bandwidth.DownloadTest(1024);
+            Assert.Equal(1024, bandwidth.DownloadTest(1024).Length);
             var update = new AutoUpdateDBImpl(_baseUrl);
             update.CheckVersionInfo(new VersionInfo());
-            Assert.Null(update.DownloadPackage("client.zip"));
-            update.DownloadTest(1024);
+            File.WriteAllBytes(Path.Combine(_standIn.FilesFolder, "client.zip"), new byte[] { 1, 2, 3 });
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(update.DownloadPackage("client.zip")));
+            Assert.Null(update.DownloadPackage("missing.zip"));
+            Assert.Equal(2048, update.DownloadTest(2048).Length);
 
             var reports = new ReportingDBImpl(_baseUrl);
             var first = reports.Save(new Reporting());

@@ -27,6 +27,12 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
             projects.Update(first);
             projects.Delete(second.Id);
             Assert.Null(projects.Read(second.Id));
+            for (var i = 0; i < 5; i++)
+            {
+                projects.Insert(new ProjectLong());
+            }
+
+            Assert.Equal(6, projects.LoadRecentProjectsByUserId(Guid.Empty, 10).Count);
 
             var metas = new ProjectMetaDBImpl(_baseUrl);
             ServiceRounds.UpdateBag<ProjectMeta>(metas.Update, metas.LoadAll);

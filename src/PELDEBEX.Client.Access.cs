@@ -164,7 +164,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
             if (!loginResult)
             {
-                loginErrorDetail = loginErrorDetail ?? string.Format("Login server (%1%) failed.", serverIp);
+                loginErrorDetail = loginErrorDetail ?? LanguageService.GetString("Login server (%1%) failed.", serverIp);
                 throw new ApplicationException(loginErrorDetail);
             }
 
@@ -209,7 +209,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
                 if (!File.Exists(savedImgPath) && !string.IsNullOrEmpty(Global.Global.ClientUserLicense.LogoUrl))
                 {
-                    var client = new WebClient();
+                    using var client = new WebClient();
                     client.DownloadFile(Global.Global.ClientUserLicense.LogoUrl, savedImgPath);
                 }
             }
@@ -744,7 +744,7 @@ namespace PELDEBEX.Client.Access.Proxy
        
         private static void Channel_GenuineChannelsGlobalEvent(object sender, GenuineEventArgs e)
         {
-            var eventCurrentUrl = e.HostInformation.Url;
+            var eventCurrentUrl = e.HostInformation?.Url ?? string.Empty;
             var eventCurrentRootUrl = eventCurrentUrl.EndsWith("LicenseExpireService", StringComparison.OrdinalIgnoreCase) 
                                                         ? eventCurrentUrl.Substring(0, eventCurrentUrl.LastIndexOf("/", StringComparison.OrdinalIgnoreCase))
                                                         : eventCurrentUrl;

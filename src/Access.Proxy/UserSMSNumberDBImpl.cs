@@ -11,7 +11,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public UserSMSNumberDBImpl(string baseUrl)
         {
-            _proxy = (IUserSMSNumberDB)Activator.GetObject(typeof(IUserExtensionDB), baseUrl + Constants.USER_SMS_NUMBER_FACADE_URI);
+            _proxy = (IUserSMSNumberDB)Activator.GetObject(typeof(IUserSMSNumberDB), baseUrl + Constants.USER_SMS_NUMBER_FACADE_URI);
         }
 
         public IList<UserSMSNumber> LoadAll()

@@ -15,7 +15,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="baseUrl">Example: tcp://10.0.0.145:9098/</param>
         public CompanyMetaDBImpl(string baseUrl)
         {
-            _db = (ServerCluster.Client.ICompanyMetaDB)Activator.GetObject(typeof(ServerCluster.Client.ICompanyDB), baseUrl + "CompanyMeta");
+            _db = (ServerCluster.Client.ICompanyMetaDB)Activator.GetObject(typeof(ServerCluster.Client.ICompanyMetaDB), baseUrl + "CompanyMeta");
         }
 
         #region ICompanyMetaDB Members

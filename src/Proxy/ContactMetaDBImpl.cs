@@ -16,7 +16,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="baseUrl">Example: tcp://10.0.0.145:9098/</param>
         public ContactMetaDBImpl(string baseUrl)
         {
-            _db = (ServerCluster.Client.IContactMetaDB)Activator.GetObject(typeof(ServerCluster.Client.IContactDB), baseUrl + "ContactMeta");
+            _db = (ServerCluster.Client.IContactMetaDB)Activator.GetObject(typeof(ServerCluster.Client.IContactMetaDB), baseUrl + "ContactMeta");
         }
 
         #region IContactMetaDB Members

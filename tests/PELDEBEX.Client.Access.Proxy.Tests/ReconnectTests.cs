@@ -34,6 +34,9 @@ namespace PELDEBEX.Client.Access.Proxy.Tests
         {
             Assert.Equal(ConnectionStatus.Reconnecting, ClientEvent.Instance.IfConnected);
             Assert.True(SessionManager.Instance.IfRejectRequests);
+            // An event may come without host information: it is handled as any other (here it changes nothing).
+            typeof(GenuineGlobalEventProvider).GetMethod("Fire", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new GenuineEventArgs(GenuineEventType.IncomingConnectionBroken, null, null) });
 
             _back = new StandIn(5, _first.Port);
 

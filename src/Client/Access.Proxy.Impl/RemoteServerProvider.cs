@@ -504,7 +504,6 @@ namespace PELDEBEX.Client.Access.Proxy
         {
             get
             {
-                IfIdle = false;
                 return new NoteDBImpl(Global.Global.CurrentConnection.ConnectionBaseUrl);
             }
         }
@@ -513,7 +512,6 @@ namespace PELDEBEX.Client.Access.Proxy
         {
             get
             {
-                IfIdle = false;
                 return new CalendarDBImpl(Global.Global.CurrentConnection.ConnectionBaseUrl);
             }
         }

@@ -10,7 +10,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public TaskMetaDBImpl(string baseUrl)
         {
-            _taskMetaDB = (ServerCluster.Client.ITaskMetaDB)Activator.GetObject(typeof(ServerCluster.Client.ITaskDB), baseUrl + StringResources.Get(13712));
+            _taskMetaDB = (ServerCluster.Client.ITaskMetaDB)Activator.GetObject(typeof(ServerCluster.Client.ITaskMetaDB), baseUrl + StringResources.Get(13712));
         }
 
         #region ITaskMetaDB Members

@@ -8,13 +8,13 @@ namespace PELDEBEX.Client.Access.Proxy
     public class EmailAccountServerTemplateDBImpl : IEmailAccountServerTemplateDB
     {
         #region Fields
-        private readonly IEmailAccountTemplateDB _emailAccountTemplateDB;
+        private readonly ServerCluster.Client.IEmailAccountTemplateDB _emailAccountTemplateDB;
         #endregion
         #region IEmailAccountServerTemplateDB Members
         public EmailAccountServerTemplateDBImpl(string baseUrl)
         {
             String rUri = baseUrl + "/EmailAccountTemplateDB.rem";
-            _emailAccountTemplateDB = (IEmailAccountTemplateDB)Activator.GetObject(typeof(IEmailAccountServerTemplateDB), rUri);
+            _emailAccountTemplateDB = (ServerCluster.Client.IEmailAccountTemplateDB)Activator.GetObject(typeof(ServerCluster.Client.IEmailAccountTemplateDB), rUri);
         }
         public IList<EmailAccountTemplate> LoadAll()
         {

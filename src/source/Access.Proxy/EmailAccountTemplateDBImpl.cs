@@ -14,7 +14,7 @@ namespace PELDEBEX.Client.Access.Proxy
         public EmailAccountTemplateDBImpl(string baseUrl)
         {
             String rUri = baseUrl + "/EmailAccountTemplateDB.rem";
-            _emailAccountTemplateDB = (ServerCluster.Client.IEmailAccountTemplateDB)Activator.GetObject(typeof(IEmailAccountTemplateDB), rUri);
+            _emailAccountTemplateDB = (ServerCluster.Client.IEmailAccountTemplateDB)Activator.GetObject(typeof(ServerCluster.Client.IEmailAccountTemplateDB), rUri);
         }
         public IList<EmailAccountTemplate> LoadAll()
         {

@@ -8,12 +8,12 @@ namespace PELDEBEX.Client.Access.Proxy
 {
     public class AccountServerTemplateDBImpl : IAccountServerTemplateDB
     {
-        private readonly IEmailAccountTemplateDB _accountTemplateDB;
+        private readonly ServerCluster.Client.IEmailAccountTemplateDB _accountTemplateDB;
 
         public AccountServerTemplateDBImpl(string baseUrl)
         {
             var path = baseUrl + @"proxy/tcp/accountServerTemplate.rem";
-            _accountTemplateDB = (IEmailAccountTemplateDB)Activator.GetObject(typeof(IEmailAccountTemplateDB), path);
+            _accountTemplateDB = (ServerCluster.Client.IEmailAccountTemplateDB)Activator.GetObject(typeof(ServerCluster.Client.IEmailAccountTemplateDB), path);
         }
 
         public IList<EmailAccountTemplate> LoadAll()

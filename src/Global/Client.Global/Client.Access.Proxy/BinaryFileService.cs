@@ -32,6 +32,7 @@ namespace PELDEBEX.Client.Access.Proxy
                     var iProxy = ServerProvider.Server.BinaryFileTransferImpl;
                     EventHandler<FileTransferEventArgs> statusHandler = (sender, e) => progress?.Report(e);
                     iProxy.FileTransferStatus += statusHandler;
+                    var cancelRegistration = token.Register(iProxy.CancelCurrentFileTransfer);
                     try
                     {
                         var args = new FileUploadArgs(entity, binaryFileUploadType, serverFile.FileFullPath);
@@ -42,6 +43,7 @@ namespace PELDEBEX.Client.Access.Proxy
                     finally
                     {
                         iProxy.FileTransferStatus -= statusHandler;
+                        cancelRegistration.Dispose();
                     }
 
                     break;
@@ -73,6 +75,7 @@ namespace PELDEBEX.Client.Access.Proxy
             var iProxy = ServerProvider.Server.BinaryFileTransferImpl;
             EventHandler<FileTransferEventArgs> statusHandler = (sender, e) => progress?.Report(e);
             iProxy.FileTransferStatus += statusHandler;
+            var cancelRegistration = token.Register(iProxy.CancelCurrentFileTransfer);
             try
             {
                 var downloadBinaryFilePath = iProxy.DownloadFromServerToClient(serverFile.BinaryFileId);
@@ -117,6 +120,7 @@ namespace PELDEBEX.Client.Access.Proxy
             finally
             {
                 iProxy.FileTransferStatus -= statusHandler;
+                cancelRegistration.Dispose();
             }
 
         }

@@ -22,7 +22,7 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <param name="baseUrl">Base url</param>
         public NoteSettingsDBImpl(string baseUrl)
         {
-            this.proxy = (ServerCluster.Client.INoteSettingsDB)Activator.GetObject(typeof(INoteSettingsDB), baseUrl + "/NoteSettingsDB.rem");
+            this.proxy = (ServerCluster.Client.INoteSettingsDB)Activator.GetObject(typeof(ServerCluster.Client.INoteSettingsDB), baseUrl + "/NoteSettingsDB.rem");
         }
 
         #endregion

@@ -25,7 +25,7 @@ namespace PELDEBEX.Client.Access.Proxy
         public OpportunityReportDBImpl(string baseUrl)
         {
             this.asyncUtils = new AsyncUtils(this);
-            string url = baseUrl + nameof(ServerCluster.Client.IOpportunityReportDB);
+            string url = baseUrl + "/OpportunityReportDB.rem";
             this.proxy = (ServerCluster.Client.IOpportunityReportDB)Activator.GetObject(typeof(ServerCluster.Client.IOpportunityReportDB), url);
             this.largeQueryTransfer = new LargeQueryTransferImpl(baseUrl);
         }

@@ -42,9 +42,9 @@ namespace PELDEBEX.Client.Access.Proxy
                 if (accountBase is ISignature signatureAccount && 
                     !string.IsNullOrWhiteSpace(signatureAccount.SignatureServerFile?.FileFullPath))
                 {
-                    var rf = new Entity { EntityType = EntityType.Account };
+                    var accountEntity = new Entity { EntityType = EntityType.Account };
                     _backgroundBinaryFileService.SaveOrUpdateBinaryFile(signatureAccount.SignatureServerFile, 
-                        rf, BinaryFileUploadType.SignatureImage);
+                        accountEntity, BinaryFileUploadType.SignatureImage);
                 }
             }
             var clone = accounts.Clone();

@@ -10,7 +10,7 @@ public interface IEmailAccountDB
 
 	IList<ImapMailFolder> LoadAllImapMailFolders(EmailAccount emailAccount);
 
-	TestResult TestIncoming(EmailAccount emailAccount, ImapFolder emailIMAPImapFolder);
+	TestResult TestIncoming(EmailAccount emailAccount, ImapFolder imapFolder);
 
 	TestResult TestOutgoing(EmailAccount emailAccount);
 }

@@ -12,15 +12,15 @@ namespace PELDEBEX.Client.Access.Proxy
         /// <returns></returns>
         IList<InvoiceTemplate> LoadAll();
 
-        InvoiceTemplate Save(InvoiceTemplate invoiceTerm);
+        InvoiceTemplate Save(InvoiceTemplate invoiceTemplate);
 
         InvoiceTemplate Load(Guid id);
 
         InvoiceTemplate Get(Guid id);
 
-        InvoiceTemplate Update(InvoiceTemplate invoiceTerm);
+        InvoiceTemplate Update(InvoiceTemplate invoiceTemplate);
 
-        void Delete(InvoiceTemplate invoiceTerm);
+        void Delete(InvoiceTemplate invoiceTemplate);
 
         void Delete(Guid id);
     }

@@ -32,7 +32,7 @@ namespace PELDEBEX.Client.Access.Proxy
         Roster Get(Guid rosterId, bool loadExtraFields, CancellationToken token = default);
         Roster GetNonExtraFields(Guid rosterId);
         
-        Task AddRostersToCategory(Guid cagegoryId, IList<Guid> rosterIds);
+        Task AddRostersToCategory(Guid categoryId, IList<Guid> rosterIds);
 
         Task<ListResponse<RosterListView>> LoadAllByCategoryId(Guid categoryId);
         

@@ -12,7 +12,7 @@ public class PostAddressDBImpl : IPostAddressDB
 
     public PostAddressDBImpl(string baseUrl)
     {
-        Proxy = (PELDEBEX.ServerCluster.Client.IPostAddressDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IPostAddressDB), baseUrl + WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12864));
+        Proxy = (PELDEBEX.ServerCluster.Client.IPostAddressDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IPostAddressDB), baseUrl + StringResources.Get(12864));
     }
 
     #region IPostAdressDB Members

@@ -13,7 +13,7 @@ public class ProjectAutoItemDBImpl : IProjectAutoItemDB
 
     public ProjectAutoItemDBImpl(string baseUrl)
     {
-        Proxy = (PELDEBEX.ServerCluster.Client.IProjectAutoItemDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IProjectAutoItemDB), baseUrl + WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12904));
+        Proxy = (PELDEBEX.ServerCluster.Client.IProjectAutoItemDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IProjectAutoItemDB), baseUrl + StringResources.Get(12904));
         largeQueryTransfer = new LargeQueryTransferImpl(baseUrl);
     }
 

@@ -32,8 +32,8 @@ public class OutlookEmailHeaderPairDBImpl : ObjectDBImpl<PELDEBEX.ServerCluster.
         var pageNumber = 1;
         while (true)
         {
-            _logger.LogInformation(WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12420), pairsByIds.Count, pageNumber);
-            var pageSortFilter = new PageSortFilter(new List<Filter> {new(WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12582), ownerId.ToString(), FilterOperation.Equal)}, new List<Sorter>(), pageSize, pageNumber);
+            _logger.LogInformation(StringResources.Get(12420), pairsByIds.Count, pageNumber);
+            var pageSortFilter = new PageSortFilter(new List<Filter> {new(StringResources.Get(12582), ownerId.ToString(), FilterOperation.Equal)}, new List<Sorter>(), pageSize, pageNumber);
             var response = GetAll(pageSortFilter);
             if (response.Data.Count == 0)
             {
@@ -45,7 +45,7 @@ public class OutlookEmailHeaderPairDBImpl : ObjectDBImpl<PELDEBEX.ServerCluster.
                 pairsByIds[header.Id] = header;
             }
 
-            _logger.LogInformation(WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12600), pairsByIds.Count, pageNumber);
+            _logger.LogInformation(StringResources.Get(12600), pairsByIds.Count, pageNumber);
             pageNumber++;
         }
 

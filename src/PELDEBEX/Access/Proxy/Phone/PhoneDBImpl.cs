@@ -46,7 +46,7 @@ public class PhoneDBImpl : EntityDBImpl<PELDEBEX.ServerCluster.Client.IPhoneDB, 
 
     #region EntityDBImpl abstract members implementation
 
-    protected override string DefaultSortField => WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12758);
+    protected override string DefaultSortField => StringResources.Get(12758);
 
     #endregion EntityDBImpl abstract members implementation
 }

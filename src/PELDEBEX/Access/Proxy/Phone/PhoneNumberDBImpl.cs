@@ -12,7 +12,7 @@ public class PhoneNumberDBImpl : IPhoneNumberDB
 
     public PhoneNumberDBImpl(string baseUrl)
     {
-        Proxy = (PELDEBEX.ServerCluster.Client.IPhoneNumberDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IPhoneNumberDB), baseUrl + WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12780));
+        Proxy = (PELDEBEX.ServerCluster.Client.IPhoneNumberDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IPhoneNumberDB), baseUrl + StringResources.Get(12780));
     }
 
     #region IPhoneNumberDB Members

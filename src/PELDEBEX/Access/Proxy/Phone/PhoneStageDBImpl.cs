@@ -12,7 +12,7 @@ internal class PhoneStageDBImpl : IPhoneStageDB
 
     public PhoneStageDBImpl(string baseUrl)
     {
-        var url = string.Format(WQ3jw94ufcPVs8cBqG.QWVL1wbTnNJLRQ9csS(12820), baseUrl);
+        var url = string.Format(StringResources.Get(12820), baseUrl);
         Proxy = (PELDEBEX.ServerCluster.Client.IPhoneStageDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IPhoneStageDB), url);
     }
 

@@ -43,8 +43,7 @@ namespace PELDEBEX.Client.Access.Proxy
                     Filename = item.TempLoc,
                     AuthorEntity = new Entity(EntityType.User, Global.Global.LoginUserId)
                 };
-                Guid binaryFileId = _binaryFileTransfer.UploadFromClientToServer(arg);
-                item.BinaryFileId = binaryFileId;
+                item.BinaryFileId = _binaryFileTransfer.UploadFromClientToServer(arg);
             }
 
             return _proxy.Save(taskTemplate);
@@ -61,8 +60,7 @@ namespace PELDEBEX.Client.Access.Proxy
                         Filename = item.TempLoc,
                         AuthorEntity = new Entity(EntityType.User, Global.Global.LoginUserId)
                     };
-                    Guid binaryFileId = _binaryFileTransfer.UploadFromClientToServer(arg);
-                    item.BinaryFileId = binaryFileId;
+                    item.BinaryFileId = _binaryFileTransfer.UploadFromClientToServer(arg);
                 }
             }
             return _proxy.Update(taskTemplate);

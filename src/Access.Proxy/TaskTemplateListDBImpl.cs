@@ -55,8 +55,7 @@ namespace PELDEBEX.Client.Access.Proxy
                         Filename = item.TempLoc,
                         AuthorEntity = new Entity(EntityType.User, Global.Global.LoginUserId)
                     };
-                    Guid id = _binaryFileTransfer.UploadFromClientToServer(arg);
-                    item.BinaryFileId = id;
+                    item.BinaryFileId = _binaryFileTransfer.UploadFromClientToServer(arg);
                 }
             }
 
@@ -76,8 +75,7 @@ namespace PELDEBEX.Client.Access.Proxy
                             Filename = item.TempLoc,
                             AuthorEntity = new Entity(EntityType.User, Global.Global.LoginUserId)
                         };
-                        Guid binaryFileId = _binaryFileTransfer.UploadFromClientToServer(arg);
-                        item.BinaryFileId = binaryFileId;
+                        item.BinaryFileId = _binaryFileTransfer.UploadFromClientToServer(arg);
                     }
                 }
             }

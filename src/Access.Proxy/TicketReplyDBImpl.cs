@@ -21,8 +21,7 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 Guid myContactId = _contactDB.GetOwnedSystemContactId();
                 var uploadArg = new FileUploadArgs(new Entity(EntityType.Contact, myContactId), BinaryFileUploadType.AttachmentTicketReply, filePath);
-                Guid binaryFileId = BinaryFileTransfer.UploadFromClientToServer(uploadArg);
-                ticketReply.BinaryFileId = binaryFileId;
+                ticketReply.BinaryFileId = BinaryFileTransfer.UploadFromClientToServer(uploadArg);
                 ticketReply.AttachmentName = Path.GetFileName(filePath);
             }
 
@@ -35,8 +34,7 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 Guid myContactId = _contactDB.GetOwnedSystemContactId();
                 var uploadArg = new FileUploadArgs(new Entity(EntityType.Contact, myContactId), BinaryFileUploadType.AttachmentTicketReply, entity.AttachPath);
-                Guid binaryFileId = BinaryFileTransfer.UploadFromClientToServer(uploadArg);
-                entity.BinaryFileId = binaryFileId;
+                entity.BinaryFileId = BinaryFileTransfer.UploadFromClientToServer(uploadArg);
                 entity.AttachmentName = Path.GetFileName(entity.AttachPath);
             }
 

@@ -22,8 +22,7 @@ public class OutlookContactHeaderPairDBImpl : ObjectDBImpl<PELDEBEX.ServerCluste
     {
         try
         {
-            var items = Proxy.LoadAll(ownerId);
-            return items;
+            return Proxy.LoadAll(ownerId);
         }
         catch (LargeQueryException e)
         {

@@ -102,23 +102,18 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public ContactLong Insert(ContactLong contact)
         {
-            Guid fileId;
-
-            FileUploadArgs e;
-            e = new FileUploadArgs(new PELDEBEX.ServerCluster.Object.Entity(EntityType.Contact, contact.Contact.Id), BinaryFileUploadType.Photo, null);
+            FileUploadArgs e = new FileUploadArgs(new PELDEBEX.ServerCluster.Object.Entity(EntityType.Contact, contact.Contact.Id), BinaryFileUploadType.Photo, null);
             foreach (PhotoLong p in contact.Photos)
             {
                 e.Filename = string.Format(@"{0}{1}{2}", Global.Global.TempPath, Path.DirectorySeparatorChar, Guid.NewGuid());
-                fileId = _file.SaveStreamFile(p.PictureStream, e);
-                p.Photo.BinaryFileId = fileId;
+                p.Photo.BinaryFileId = _file.SaveStreamFile(p.PictureStream, e);
             }
 
             e = new FileUploadArgs(new PELDEBEX.ServerCluster.Object.Entity(EntityType.Contact, contact.Contact.Id), BinaryFileUploadType.BusinessCard, null);
             foreach (BusinessCardLong b in contact.BusinessCards)
             {
                 e.Filename = string.Format(@"{0}{1}{2}", Global.Global.TempPath, Path.DirectorySeparatorChar, Guid.NewGuid());
-                fileId = _file.SaveStreamFile(b.PictureStream, e);
-                b.BusinessCard.BinaryFileId = fileId;
+                b.BusinessCard.BinaryFileId = _file.SaveStreamFile(b.PictureStream, e);
             }
 
             return _db.Insert(contact);
@@ -126,17 +121,13 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public void Update(ContactLong contact)
         {
-            Guid fileId;
-
-            FileUploadArgs e;
-            e = new FileUploadArgs(new PELDEBEX.ServerCluster.Object.Entity(EntityType.Contact, contact.Contact.Id), BinaryFileUploadType.Photo, null);
+            FileUploadArgs e = new FileUploadArgs(new PELDEBEX.ServerCluster.Object.Entity(EntityType.Contact, contact.Contact.Id), BinaryFileUploadType.Photo, null);
             foreach (PhotoLong p in contact.Photos)
             {
                 if (p.PictureChangeType == ChangeType.Insert || p.PictureChangeType == ChangeType.Update)
                 {
                     e.Filename = Path.Combine(Global.Global.TempPath, string.Format(@"{0:N}", Guid.NewGuid()));
-                    fileId = _file.SaveStreamFile(p.PictureStream, e);
-                    p.Photo.BinaryFileId = fileId;
+                    p.Photo.BinaryFileId = _file.SaveStreamFile(p.PictureStream, e);
                 }
             }
 
@@ -145,12 +136,9 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 if (b.PictureChangeType == ChangeType.Insert || b.PictureChangeType == ChangeType.Update)
                 {
-                    var tempFile = Path.Combine(Global.Global.TempPath, $@"{Guid.NewGuid():N}");
-                    e.Filename = tempFile;
+                    e.Filename = Path.Combine(Global.Global.TempPath, $@"{Guid.NewGuid():N}");
 
-                    fileId = _file.SaveStreamFile(b.PictureStream, e);
-
-                    b.BusinessCard.BinaryFileId = fileId;
+                    b.BusinessCard.BinaryFileId = _file.SaveStreamFile(b.PictureStream, e);
                 }
             }
 

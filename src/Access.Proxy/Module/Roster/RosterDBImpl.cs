@@ -197,9 +197,9 @@ namespace PELDEBEX.Client.Access.Proxy
 
         protected override string DefaultSortField => RosterFields.Name;
 
-        public async Task AddRostersToCategory(Guid cagegoryId, IList<Guid> rosterIds)
+        public async Task AddRostersToCategory(Guid categoryId, IList<Guid> rosterIds)
         {
-            await Task.Factory.StartNew(() => Proxy.AddRostersToCategory(cagegoryId, rosterIds));
+            await Task.Factory.StartNew(() => Proxy.AddRostersToCategory(categoryId, rosterIds));
         }
 
         public async Task<ListResponse<RosterListView>> LoadAllByCategoryId(Guid categoryId)

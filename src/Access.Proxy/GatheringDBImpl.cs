@@ -15,13 +15,13 @@ namespace PELDEBEX.Client.Access.Proxy
         EntityDBImpl<ServerCluster.Client.IGatheringDB, Gathering, GatheringListView>,
         IGatheringDB
     {
-        private readonly IAsyncUtils proxy;
+        private readonly IAsyncUtils asyncUtils;
         private readonly LargeQueryTransferImpl largeQueryTransfer;
 
         public GatheringDBImpl(string baseUri)
             : base(baseUri)
         {
-            proxy = new AsyncUtils(this);
+            asyncUtils = new AsyncUtils(this);
             largeQueryTransfer = new LargeQueryTransferImpl(baseUri);
         }
 
@@ -29,7 +29,7 @@ namespace PELDEBEX.Client.Access.Proxy
             CancellationToken token = default)
         {
             var requestId = Proxy.BeginCreateGathering(gatheringListView);
-            return proxy.RunRequest(requestId, EndCreateGathering, progress, token);
+            return asyncUtils.RunRequest(requestId, EndCreateGathering, progress, token);
         }
 
         private Gathering EndCreateGathering(Guid requestId)
@@ -48,7 +48,7 @@ namespace PELDEBEX.Client.Access.Proxy
             CancellationToken token = default)
         {
             var requestId = Proxy.BeginDeleteGatherings(gatheringListViews);
-            proxy.RunRequest(requestId, progress, token);
+            asyncUtils.RunRequest(requestId, progress, token);
         }
 
         public async Task<Gathering> Update(GatheringListView gatheringListView)
@@ -75,8 +75,8 @@ namespace PELDEBEX.Client.Access.Proxy
         public IList<GatheringAttendee> UpdateAttendees(IList<GatheringAttendee> attendees, IProgress<AsyncRequestProgress> progress = null,
             CancellationToken token = default)
         {
-            var attendeeListView = Proxy.BeginUpdateAttendees(attendees);
-            return proxy.RunRequest(attendeeListView, EndUpdateAttendees, progress, token);
+            var requestId = Proxy.BeginUpdateAttendees(attendees);
+            return asyncUtils.RunRequest(requestId, EndUpdateAttendees, progress, token);
         }
 
         private IList<GatheringAttendee> EndUpdateAttendees(Guid requestId)

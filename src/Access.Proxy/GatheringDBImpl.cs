@@ -53,13 +53,11 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public async Task<Gathering> Update(GatheringListView gatheringListView)
         {
-            var result = await Task.Factory.StartNew(() =>
+            return await Task.Factory.StartNew(() =>
             {
                 var listView = Proxy.Update(gatheringListView);
                 return new Gathering(listView);
             });
-
-            return result;
         }
 
         public override Gathering Update(Gathering gathering)
@@ -119,8 +117,7 @@ namespace PELDEBEX.Client.Access.Proxy
             if (token.IsCancellationRequested)
                 return null;
 
-            var result = await Task.Factory.StartNew(() => GetAndConvert(gatheringId, token), token);
-            return result;
+            return await Task.Factory.StartNew(() => GetAndConvert(gatheringId, token), token);
         }
 
         private Gathering GetAndConvert(Guid gatheringId, CancellationToken token)

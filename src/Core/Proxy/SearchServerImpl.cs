@@ -8,7 +8,7 @@ namespace PELDEBEX.Client.Access.Proxy
 {
     public class SearchServerImpl : ISearchService, IAsyncDB
     {
-        private readonly IAsyncUtils AsyncUtils;
+        private readonly IAsyncUtils _asyncUtils;
         private readonly ServerCluster.Search.ISearchService _searchService;
         private readonly LargeQueryTransferImpl _largeQueryTransferImpl;
 
@@ -16,7 +16,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public SearchServerImpl(string baseUrl)
         {
-            AsyncUtils = new AsyncUtils(this);
+            _asyncUtils = new AsyncUtils(this);
             _searchService = (ServerCluster.Search.ISearchService)Activator.GetObject(typeof(ServerCluster.Search.ISearchService), baseUrl + StringResources.Get(13378));
             _largeQueryTransferImpl = new LargeQueryTransferImpl(baseUrl);
         }
@@ -29,10 +29,10 @@ namespace PELDEBEX.Client.Access.Proxy
         {
             var cancellationToken = System.Threading.CancellationToken.None;
             var requestId = _searchService.BeginSearch(request);
-            return AsyncUtils.RunRequest<SearchResponse>(requestId, SearchServerImplHelper, null, cancellationToken);
+            return _asyncUtils.RunRequest<SearchResponse>(requestId, EndSearch, null, cancellationToken);
         }
 
-        private SearchResponse SearchServerImplHelper(Guid requestId)
+        private SearchResponse EndSearch(Guid requestId)
         {
             try
             {

@@ -15,10 +15,10 @@ namespace PELDEBEX.Client.Access.Proxy
         public SMSDetailDBImpl(string baseUrl)
             : base(baseUrl)
         {
-            var baseUrlWithQueryString = baseUrl + StringResources.Get(13460);
+            var url = baseUrl + StringResources.Get(13460);
             _smsDetailDB =
                 (ServerCluster.Client.ISMSDetailDB)
-                Activator.GetObject(typeof (ServerCluster.Client.ISMSDetailDB), baseUrlWithQueryString);
+                Activator.GetObject(typeof (ServerCluster.Client.ISMSDetailDB), url);
             _largeQueryTransferImpl = new LargeQueryTransferImpl(baseUrl);
         }
         #region ISMSDetailDB Members

@@ -13,8 +13,8 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public TaskPriorityDBImpl(string baseUrl)
         {
-            var baseUrlWithQueryString = baseUrl + StringResources.Get(13746);
-            _taskPriorityDB = (ServerCluster.Client.ITaskPriorityDB)Activator.GetObject(typeof(ServerCluster.Client.ITaskPriorityDB), baseUrlWithQueryString);
+            var url = baseUrl + StringResources.Get(13746);
+            _taskPriorityDB = (ServerCluster.Client.ITaskPriorityDB)Activator.GetObject(typeof(ServerCluster.Client.ITaskPriorityDB), url);
             _largeQueryTransferImpl = new LargeQueryTransferImpl(baseUrl);
         }
 

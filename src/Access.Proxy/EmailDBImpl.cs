@@ -26,7 +26,7 @@ namespace PELDEBEX.Client.Access.Proxy
             _proxy = (PELDEBEX.ServerCluster.Client.IEmailDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.IEmailDB), baseUrl + ConfigurationManager.AppSettings["EmailDBSharing"]);
             _binaryTransfer = new BinaryFileTransferImpl(baseUrl);
 
-            _binaryTransfer.FileTransferStatus += ItemEsFileTransferStatus;
+            _binaryTransfer.FileTransferStatus += OnFileTransferStatus;
             _largeQueryTransfer = new LargeQueryTransferImpl(baseUrl);
         }
 
@@ -171,7 +171,7 @@ namespace PELDEBEX.Client.Access.Proxy
         }
 
 
-        void ItemEsFileTransferStatus(object sender, FileTransferEventArgs e)
+        void OnFileTransferStatus(object sender, FileTransferEventArgs e)
         {
             if (OnProgress != null)
                 OnProgress(this, e);

@@ -8,7 +8,7 @@ namespace PELDEBEX.Client.Access.Proxy
 {
     public class EmailFileTransferImpl : IEmailFileTransfer
     {
-        private readonly FileTransferClient _clientEs;
+        private readonly FileTransferClient _fileTransferClient;
 
         public EmailFileTransferImpl(string baseUrl)
         {
@@ -16,8 +16,8 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 string url = baseUrl + ConfigurationManager.AppSettings["FileTransferSharing"];
                 var remote = (IFileTransferServer)Activator.GetObject(typeof(IFileTransferServer), url);
-                _clientEs = new FileTransferClient(remote, Global.Global.TempPath);
-                _clientEs.FileTransferProgress += EsFileTransferProgress;
+                _fileTransferClient = new FileTransferClient(remote, Global.Global.TempPath);
+                _fileTransferClient.FileTransferProgress += OnFileTransferProgress;
             }
             catch (Exception ex)
             {
@@ -27,7 +27,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public void UploadFile(string file)
         {
-            _clientEs.UploadFile(file);
+            _fileTransferClient.UploadFile(file);
         }
 
 
@@ -43,10 +43,10 @@ namespace PELDEBEX.Client.Access.Proxy
         /// </summary>
         public void CancelFileUpload()
         {
-            _clientEs.CancelTransfer();
+            _fileTransferClient.CancelTransfer();
         }
 
-        private void EsFileTransferProgress(object sender, FileTransferEventArgs e)
+        private void OnFileTransferProgress(object sender, FileTransferEventArgs e)
         {
             if (OnProgress != null)
                 OnProgress(this, e);

@@ -67,8 +67,8 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public string ReadPath(Guid scanItemId)
         {
-            var po = _scanDB.Read(scanItemId);
-            return _binaryFileTransfer.DownloadFromServerToClient(po.BinaryFileId);
+            var scan = _scanDB.Read(scanItemId);
+            return _binaryFileTransfer.DownloadFromServerToClient(scan.BinaryFileId);
         }
 
         public IList<ServerCluster.Scan.Scan> ReadAll(Guid fromContactId, Guid toContactId, DateTime fromTime, DateTime toTime, ScanType scanType)

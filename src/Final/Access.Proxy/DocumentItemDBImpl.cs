@@ -60,8 +60,8 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 DocumentName = documentLong.Document.Name,
             };
-            string str = LanguageService.GetString("SEL_VERSION");
-            newVersionRequest.VersionLabel = String.IsNullOrEmpty(str) ? "+ selected release +" : str;
+            string versionLabel = LanguageService.GetString("SEL_VERSION");
+            newVersionRequest.VersionLabel = String.IsNullOrEmpty(versionLabel) ? "+ selected release +" : versionLabel;
             newVersionRequest.CommentId = commentId;
             newVersionRequest.BinaryFileId = binaryFileId;
             documentLong = _documentDB.Insert(Global.Global.LoginUserId, documentLong, newVersionRequest);
@@ -109,8 +109,8 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 DocumentName = documentLong.Document.Name,
             };
-            string str = LanguageService.GetString("SEL_VERSION");
-            newVersionRequest.VersionLabel = String.IsNullOrEmpty(str) ? "+ selected release +" : str;
+            string versionLabel = LanguageService.GetString("SEL_VERSION");
+            newVersionRequest.VersionLabel = String.IsNullOrEmpty(versionLabel) ? "+ selected release +" : versionLabel;
             newVersionRequest.CommentId = commentId;
             newVersionRequest.BinaryFileId = binaryFileId;
             return _documentDB.MoveSpecial(Global.Global.LoginUserId, documentLong, oldRelation, newVersionRequest);

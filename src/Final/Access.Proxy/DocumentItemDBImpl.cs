@@ -64,8 +64,7 @@ namespace PELDEBEX.Client.Access.Proxy
             newVersionRequest.VersionLabel = String.IsNullOrEmpty(versionLabel) ? "+ selected release +" : versionLabel;
             newVersionRequest.CommentId = commentId;
             newVersionRequest.BinaryFileId = binaryFileId;
-            documentLong = _documentDB.Insert(Global.Global.LoginUserId, documentLong, newVersionRequest);
-            return documentLong;
+            return _documentDB.Insert(Global.Global.LoginUserId, documentLong, newVersionRequest);
         }
         public DocumentLong Copy(DocumentLong documentLong, Guid commentId)
         {
@@ -156,8 +155,7 @@ namespace PELDEBEX.Client.Access.Proxy
         }
         public IList<DocumentLong> LoadAllCheckedOut(Guid userId)
         {
-            IList<DocumentLong> documentLongList = _documentDB.LoadAllCheckedOut(userId);
-            return documentLongList;
+            return _documentDB.LoadAllCheckedOut(userId);
         }
         #endregion
         #region Method

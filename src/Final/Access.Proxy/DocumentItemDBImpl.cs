@@ -60,12 +60,11 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 DocumentName = documentLong.Document.Name,
             };
-            string str = LanguageService.GetString("SEL_VERSION");
-            newVersionRequest.VersionLabel = String.IsNullOrEmpty(str) ? "+ selected release +" : str;
+            string versionLabel = LanguageService.GetString("SEL_VERSION");
+            newVersionRequest.VersionLabel = String.IsNullOrEmpty(versionLabel) ? "+ selected release +" : versionLabel;
             newVersionRequest.CommentId = commentId;
             newVersionRequest.BinaryFileId = binaryFileId;
-            documentLong = _documentDB.Insert(Global.Global.LoginUserId, documentLong, newVersionRequest);
-            return documentLong;
+            return _documentDB.Insert(Global.Global.LoginUserId, documentLong, newVersionRequest);
         }
         public DocumentLong Copy(DocumentLong documentLong, Guid commentId)
         {
@@ -109,8 +108,8 @@ namespace PELDEBEX.Client.Access.Proxy
             {
                 DocumentName = documentLong.Document.Name,
             };
-            string str = LanguageService.GetString("SEL_VERSION");
-            newVersionRequest.VersionLabel = String.IsNullOrEmpty(str) ? "+ selected release +" : str;
+            string versionLabel = LanguageService.GetString("SEL_VERSION");
+            newVersionRequest.VersionLabel = String.IsNullOrEmpty(versionLabel) ? "+ selected release +" : versionLabel;
             newVersionRequest.CommentId = commentId;
             newVersionRequest.BinaryFileId = binaryFileId;
             return _documentDB.MoveSpecial(Global.Global.LoginUserId, documentLong, oldRelation, newVersionRequest);
@@ -156,8 +155,7 @@ namespace PELDEBEX.Client.Access.Proxy
         }
         public IList<DocumentLong> LoadAllCheckedOut(Guid userId)
         {
-            IList<DocumentLong> documentLongList = _documentDB.LoadAllCheckedOut(userId);
-            return documentLongList;
+            return _documentDB.LoadAllCheckedOut(userId);
         }
         #endregion
         #region Method

@@ -55,12 +55,12 @@ namespace PELDEBEX.Client.Access.Proxy
         
         public CompanyLong Insert(CompanyLong company)
         {
-            return m_companyClient.Insert((CompanyLong)company);
+            return m_companyClient.Insert(company);
         }
         
         public void Update(CompanyLong company)
         {
-            m_companyClient.Update((CompanyLong)company);
+            m_companyClient.Update(company);
         }
 
         public void Delete(Guid companyId)

@@ -25,7 +25,7 @@ namespace PELDEBEX.Client.Access.Proxy
             m_calendarItemClient =
                 (PELDEBEX.ServerCluster.Client.ICalendarDB)Activator.GetObject(typeof(PELDEBEX.ServerCluster.Client.ICalendarDB), baseUrl + ServerURLConst.CalendarDBURL);
             m_binaryTransferClient = new BinaryFileTransferImpl(baseUrl);
-            m_binaryTransferClient.FileTransferStatus += new EventHandler<FileTransferEventArgs>(OnTransferStatus);
+            m_binaryTransferClient.FileTransferStatus += OnTransferStatus;
             m_largeQueryTransferClient = new LargeQueryTransferImpl(baseUrl);
         }
 

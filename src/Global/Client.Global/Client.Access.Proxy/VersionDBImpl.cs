@@ -25,7 +25,7 @@ namespace PELDEBEX.Client.Access.Proxy
             this.binaryFileTransfer = new BinaryFileTransferImpl(baseUrl);
             this.binaryFileTransfer.FileTransferStatus += this.BinaryFileTransfer_FileTransferStatus;
 
-            string dbFile = string.Format(@"{0}{1}{2}", PELDEBEX.Client.Global.Global.DataPath, System.IO.Path.DirectorySeparatorChar, @"SyncVersion.sqlite");
+            string dbFile = string.Format(@"{0}{1}{2}", PELDEBEX.Client.Global.Global.DataPath, System.IO.Path.DirectorySeparatorChar, PELDEBEX.Client.Global.CommonUtilsConstant.DB_VERSION_FILENAME);
             syncVersionDao = new SyncVersionDao(dbFile);
         }
 

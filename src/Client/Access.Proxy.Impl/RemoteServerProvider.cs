@@ -18,8 +18,7 @@ namespace PELDEBEX.Client.Access.Proxy
             Channel.Init(); //Initializes Access.Channel
             Channel.Login(); //Pre-login
             InitActivityTimer();
-            IBinaryFileCacheService _binaryFileCacheService = new BinaryFileCacheService();
-            _binaryFileService = new BinaryFileService(_binaryFileCacheService);
+            _binaryFileService = new BinaryFileService(new BinaryFileCacheService());
         }
 
         //This timer marks the connection as idle when it has not been used for ten seconds.

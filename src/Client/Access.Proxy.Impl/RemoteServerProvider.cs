@@ -47,9 +47,9 @@ namespace PELDEBEX.Client.Access.Proxy
         {
             Channel.Login();
             // this is to get client a contact Id which is used for checking login user permissions
-            var _userItem = UserDB.UserFromUserId(Global.Global.LoginUserId);
-            Global.Global.LoginContactId = _userItem.ContactId;
-            Global.Global.LoginContact = ContactDB.ContactFromContactId(_userItem.ContactId);
+            var userItem = UserDB.UserFromUserId(Global.Global.LoginUserId);
+            Global.Global.LoginContactId = userItem.ContactId;
+            Global.Global.LoginContact = ContactDB.ContactFromContactId(userItem.ContactId);
         }
 
         public void Close()

@@ -688,8 +688,7 @@ namespace PELDEBEX.Client.Access.Proxy
                     Logger.LogError(ex, @"ReLogin MessageTimeCheckIntervalExceptionMessage."); 
                 }
 
-                var connectionArgs = new ConnectionStatusEventArgs(Types.ConnectionStatus.Connected, null, frm);
-                _clientEvent.RaiseConnectionStatus(nameof(Channel), connectionArgs);
+                _clientEvent.RaiseConnectionStatus(nameof(Channel), new ConnectionStatusEventArgs(Types.ConnectionStatus.Connected, null, frm));
 
                 return true;
             }
@@ -713,9 +712,7 @@ namespace PELDEBEX.Client.Access.Proxy
 
         public static Guid GetCurrentSession()
         {
-            var sessionId = SessionManager.Instance.GetSessionId(SessionInfo.GetUrlHead(Global.Global.CurrentConnection.ConnectionUrl));
-
-            return sessionId;
+            return SessionManager.Instance.GetSessionId(SessionInfo.GetUrlHead(Global.Global.CurrentConnection.ConnectionUrl));
         }
 
         private static void OnReloginDetected(object sender, ClientLoginRecord loginRecord)
@@ -806,8 +803,7 @@ namespace PELDEBEX.Client.Access.Proxy
                     {
                         SessionManager.Instance.IfRejectRequests = false;
                         Global.Global.IsClientConnected = true;
-                        var connectionArgs = new ConnectionStatusEventArgs(Types.ConnectionStatus.Connected);
-                        _clientEvent.RaiseConnectionStatus(nameof(Channel), connectionArgs);
+                        _clientEvent.RaiseConnectionStatus(nameof(Channel), new ConnectionStatusEventArgs(Types.ConnectionStatus.Connected));
                     }
                 }
             }

@@ -124,8 +124,7 @@ namespace PELDEBEX.Client.Access.Proxy
         {
             if (calendarLong.Calendar.BodyBinaryFileId == Guid.Empty && calendarLong.FileUploadArgs != null)
             {
-                Guid binaryFileId = m_binaryTransferClient.UploadFromClientToServer(calendarLong.FileUploadArgs);
-                calendarLong.Calendar.BodyBinaryFileId = binaryFileId;
+                calendarLong.Calendar.BodyBinaryFileId = m_binaryTransferClient.UploadFromClientToServer(calendarLong.FileUploadArgs);
             }
             return m_calendarItemClient.Insert(calendarLong, itemNew);
         }
@@ -135,8 +134,7 @@ namespace PELDEBEX.Client.Access.Proxy
             if (calendarLong.TempLoc != null && calendarLong.FileUploadArgs != null &&
                 System.IO.File.Exists(calendarLong.TempLoc))
             {
-                Guid binaryFileId = m_binaryTransferClient.UploadFromClientToServer(calendarLong.FileUploadArgs);
-                calendarLong.Calendar.BodyBinaryFileId = binaryFileId;
+                calendarLong.Calendar.BodyBinaryFileId = m_binaryTransferClient.UploadFromClientToServer(calendarLong.FileUploadArgs);
             }
 
             //for recurrence exception
@@ -146,8 +144,7 @@ namespace PELDEBEX.Client.Access.Proxy
                 {
                     if (!e.Deleted && e.CalendarLong.TempLoc != null && e.CalendarLong.FileUploadArgs != null)
                     {
-                        Guid binaryFileId = m_binaryTransferClient.UploadFromClientToServer(e.CalendarLong.FileUploadArgs);
-                        e.CalendarLong.Calendar.BodyBinaryFileId = binaryFileId;
+                        e.CalendarLong.Calendar.BodyBinaryFileId = m_binaryTransferClient.UploadFromClientToServer(e.CalendarLong.FileUploadArgs);
                     }
                 }
             }

@@ -17,7 +17,7 @@ namespace PELDEBEX.Client.Access.Proxy
                 return null;
             }
 
-            using (var disLocker = TimedLock.Lock(this.m_keyToFileNameDicLock))
+            using (var dicLocker = TimedLock.Lock(this.m_keyToFileNameDicLock))
             {
                 this.m_keyToFileNameDictionary.TryGetValue(key, out var filePath);
                 return File.Exists(filePath) ? filePath : null;
@@ -31,7 +31,7 @@ namespace PELDEBEX.Client.Access.Proxy
                 return;
             }
 
-            using (var disLocker = TimedLock.Lock(this.m_keyToFileNameDicLock))
+            using (var dicLocker = TimedLock.Lock(this.m_keyToFileNameDicLock))
             {
                 if (!File.Exists(fileFullPath))
                 {
@@ -49,7 +49,7 @@ namespace PELDEBEX.Client.Access.Proxy
                 return;
             }
 
-            using (var disLocker = TimedLock.Lock(this.m_keyToFileNameDicLock))
+            using (var dicLocker = TimedLock.Lock(this.m_keyToFileNameDicLock))
             {
                 if (this.m_keyToFileNameDictionary.TryGetValue(key, out var filePath))
                 {

@@ -18,8 +18,7 @@ namespace PELDEBEX.Client.Access.Proxy
             Channel.Init(); //Initializes Access.Channel
             Channel.Login(); //Pre-login
             InitActivityTimer();
-            IBinaryFileCacheService _binaryFileCacheService = new BinaryFileCacheService();
-            _binaryFileService = new BinaryFileService(_binaryFileCacheService);
+            _binaryFileService = new BinaryFileService(new BinaryFileCacheService());
         }
 
         //This timer marks the connection as idle when it has not been used for ten seconds.
@@ -48,9 +47,9 @@ namespace PELDEBEX.Client.Access.Proxy
         {
             Channel.Login();
             // this is to get client a contact Id which is used for checking login user permissions
-            var _userItem = UserDB.UserFromUserId(Global.Global.LoginUserId);
-            Global.Global.LoginContactId = _userItem.ContactId;
-            Global.Global.LoginContact = ContactDB.ContactFromContactId(_userItem.ContactId);
+            var userItem = UserDB.UserFromUserId(Global.Global.LoginUserId);
+            Global.Global.LoginContactId = userItem.ContactId;
+            Global.Global.LoginContact = ContactDB.ContactFromContactId(userItem.ContactId);
         }
 
         public void Close()
